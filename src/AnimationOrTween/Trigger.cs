@@ -1,0 +1,36 @@
+namespace AnimationOrTween
+{
+	/// <summary>
+	/// Events that the tween listens to and registers as triggers.
+	/// </summary>
+
+	public enum Trigger
+	{
+		/// <summary>
+		/// No explicit values: members are numbered by order, so inserting one shifts every stored
+		/// value after it.
+		/// </summary>
+		OnClick,
+
+		OnHover,
+		OnPress,
+
+		OnHoverTrue,
+		OnHoverFalse,
+
+		OnPressTrue,
+		OnPressFalse,
+
+		OnActivate,
+
+		OnActivateTrue,
+		OnActivateFalse,
+
+		OnDoubleClick,
+
+		OnSelect,
+		
+		OnSelectTrue,
+		OnSelectFalse,
+	}
+}

@@ -1,0 +1,21 @@
+namespace GoogleMobileAds.Common {
+  /// <summary>
+  /// Google Mobile Ads listener interface for ad lifecycle notifications. 
+  /// </summary>
+  interface IAdListener {
+    /// <summary>
+    /// One callback per ad event. The failure callback carries the error message.
+    /// </summary>
+    void FireAdLoaded();
+
+    void FireAdFailedToLoad(string message);
+
+    void FireAdOpened();
+
+    void FireAdClosing();
+
+    void FireAdClosed();
+
+    void FireAdLeftApplication();
+  }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class PlayerGunsMuzzleFlasher : MonoBehaviour {
+		
+	/// <summary>
+	/// Shows the flash for 0.045 seconds each time it is enabled, then hides it.
+	/// </summary>
+	void OnEnable()
+	{
+		Invoke("Invoke_Method", 0.045f);
+	}
+
+	void Invoke_Method()
+	{
+		// Clears any pending call so a quick re-enable does not stack hides.
+		CancelInvoke("Invoke_Method");
+		gameObject.SetActive(false);
+	}
+}

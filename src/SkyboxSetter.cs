@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Picks the skybox for a chapter: chapter 1 uses SkyBox1, chapters 2 and 3 share SkyBox2, and fog
+/// is turned off.
+/// </summary>
+public class SkyboxSetter : MonoBehaviour {
+
+	Material _skyBox;
+	/// <summary>
+	/// Any other value keeps the current skybox and fog setting.
+	/// </summary>
+	public void SetSkyBoxWithMissions(int temp)
+	{
+		if(temp == 1)
+		{
+			// Each call makes a new material copy, so repeated calls leave earlier copies in
+			// memory.
+			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox1"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as Material;
+			RenderSettings.skybox = _skyBox;
+			RenderSettings.fog = false;
+		}
+		else if(temp == 2 || temp == 3)
+		{
+			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox2"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as Material;
+			RenderSettings.skybox = _skyBox;
+			RenderSettings.fog = false;
+		}
+	}	
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Touch position for the current event.
+/// </summary>
+
+public enum TouchPosition
+{
+	/// <summary>
+	/// The values are explicit, so any code that stores these as ints or casts them relies on 0–8.
+	/// </summary>
+	Top = 0,
+	Middle = 1,
+	Bottom = 2,
+	TopLeft = 3,
+	TopRight = 4,
+	MiddleLeft = 5,
+	MiddleRight = 6,
+	BottomLeft = 7,
+	BottomRight = 8,
+};
