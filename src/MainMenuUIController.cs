@@ -17,6 +17,17 @@ public class MainMenuUIController : MonoBehaviour {
 	public static bool is_analytics=false;
 	
 	/// <summary>
+	/// Subscribes while enabled and unsubscribes when disabled, as TopBar does.
+	/// </summary>
+	void OnEnable(){
+		OpenIABEventManager.uiCallBack += inAppSuccessCB;
+	}
+	
+	void OnDisable(){
+		OpenIABEventManager.uiCallBack -= inAppSuccessCB;
+	}
+	
+	/// <summary>
 	/// This is a purchase success callback. Id 0 is ad removal and other ids are ignored.
 	/// </summary>
 	public void inAppSuccessCB(int id){		
@@ -24,12 +35,10 @@ public class MainMenuUIController : MonoBehaviour {
 			case 0:
 				Debug.Log(" CB Succces removeAdds");
 			
-				// UIRemoveAds checks "RemoveAdsStatus", which is only set two lines below. On this
-				// first callback the button therefore stays enabled until the next Start.
+				PlayerPrefs.SetInt("RemoveAdsStatus",1);
 				UIRemoveAds();	
 				AchievementUnlocked();
 				InitializeCongratsPanel();
-				PlayerPrefs.SetInt("RemoveAdsStatus",1);
 				// Resetting "CollectRewardIndex" to 0 goes together with the 2-gem / 200-coin
 				// congratulations shown above.
 				PlayerPrefs.SetInt("CollectRewardIndex",0);
@@ -132,9 +141,11 @@ public class MainMenuUIController : MonoBehaviour {
 	}
 	
 	public void HideBottonBar(){
+		BottonBarTweener.Play(false);
 	}
 	
 	public void ShowBottonBar(){
+		BottonBarTweener.Play(true);
 	}
 	
 	

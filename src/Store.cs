@@ -22,7 +22,7 @@ public class Store : MonoBehaviour {
 	public TweenPosition diamondImgTweenPos;
 	public TweenPosition coinImgTweenPos;
 
-	private QuitHandler quit;
+	private QuitUIController quit;
 	private OpenIABTest openIAB;
 	
 	public GoogleAnalyticsV3 ref_analytics;

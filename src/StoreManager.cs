@@ -108,14 +108,10 @@ public class StoreManager : Singleton<StoreManager> {
 		PlayerPrefs.SetInt("coins", local_coins_count);
 	}
 	
-	/// <summary>
-	/// Adds val instead of subtracting it, so a caller must pass a negative amount to lower the
-	/// balance.
-	/// </summary>
 	public void DecrementCoins(int val){
 		local_coins_count = PlayerPrefs.GetInt("coins", 0);
 		
-		local_coins_count +=  val;
+		local_coins_count -=  val;
 		
 		PlayerPrefs.SetInt("coins", local_coins_count);
 	}

@@ -9,7 +9,7 @@ public class TopBar : MonoBehaviour {
 
 	public GameObject storePlusBtn;
 	
-	QuitHandler quit;
+	QuitUIController quit;
 	
 	public GameObject coin_Lbl;
 	public GameObject jem_Lbl;

@@ -96,7 +96,7 @@ public class golden_bullet_mover : MonoBehaviour
 				
 			}
 			
-			if(blood_effect != null)
+			if(blood_effect != null && Constants.isBloodOn())
 			{
 				Instantiate (blood_effect, target_point, Quaternion.identity);
 			}
