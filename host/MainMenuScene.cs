@@ -55,11 +55,12 @@ public static class MainMenuScene {
 		store.coinImg = Make("CoinImg", storePanel);
 		store.diamondImg = Make("DiamondImg", storePanel);
 		store.coinImgTweenPos = store.coinImg.AddComponent<TweenPosition>();
-		store.coinImgTweenPos.from = new Vector3(-200, 0, 0);
-		store.coinImgTweenPos.to = new Vector3(-900, 0, 0);
+		store.coinImgTweenPos.from = new Vector3(-900, 0, 0);
+		store.coinImgTweenPos.to = store.coinImg.transform.localPosition = new Vector3(-200, 0, 0);
 		store.diamondImgTweenPos = store.diamondImg.AddComponent<TweenPosition>();
-		store.diamondImgTweenPos.from = new Vector3(200, 0, 0);
-		store.diamondImgTweenPos.to = new Vector3(900, 0, 0);
+		store.diamondImgTweenPos.from = new Vector3(900, 0, 0);
+		store.diamondImgTweenPos.to = store.diamondImg.transform.localPosition = new Vector3(200, 0, 0);
+		foreach (TweenPosition tween in storePanel.GetComponentsInChildren<TweenPosition>()) tween.enabled = false;
 		store.back1 = Make("Back1", storePanel);
 		store.back2 = Make("Back2", storePanel);
 		store.coinBtn.SetActive(false);

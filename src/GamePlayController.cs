@@ -194,6 +194,10 @@ public class GamePlayController : MonoBehaviour {
 		// Reads the same table entry as totalEnemies, so the buttons and the kill target always
 		// agree.
 		btns_GamePlay.GetComponent<GamePlayButtonsController>().StartCallsFromGamePlayController(enemyArray[_chapterNumber-1,_wayPoint-1]);
+		_sliderValueReceiver = btns_GamePlay.GetComponent<SliderValueReceiver>();
+		if(_sliderValueReceiver != null){
+			_sliderValueReceiver.SetGunHundler();
+		}
 		
 		// Frees the intro camera and mission statement assets released above.
 		Resources.UnloadUnusedAssets();

@@ -53,13 +53,14 @@ public class UIPanel : MonoBehaviour {
 
 /// <summary>
 /// Base of the tweens: Play(true) runs toward "to", Play(false) back toward "from", over duration
-/// seconds of frames; the tween disables itself when it arrives.
+/// seconds of frames; the tween disables itself when it arrives. A tween left enabled plays
+/// forward from its first frame, as in NGUI.
 /// </summary>
 public abstract class UITweener : MonoBehaviour {
 	public float duration = 1f;
 
 	float factor;
-	float direction;
+	float direction = 1f;
 
 	public void Play(bool forward) {
 		direction = forward ? 1f : -1f;
@@ -67,7 +68,6 @@ public abstract class UITweener : MonoBehaviour {
 	}
 
 	protected void Update() {
-		if (direction == 0f) return;
 		factor += direction * (duration > 0f ? Time.deltaTime / duration : 1f);
 		if (factor >= 1f || factor <= 0f) {
 			factor = factor >= 1f ? 1f : 0f;

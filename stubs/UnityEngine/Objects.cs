@@ -127,7 +127,7 @@ namespace UnityEngine {
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) {
-			if (obj) UnityHost.destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.time + t));
+			if (obj) UnityHost.destroyQueue.Add(new KeyValuePair<Object, double>(obj, Time.now + t));
 		}
 		public static void DestroyImmediate(Object obj) { UnityHost.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target) {
@@ -291,6 +291,7 @@ namespace UnityEngine {
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal double waitUntil;
 		internal Coroutine waitFor;
+		internal int frame;
 		internal bool done;
 	}
 

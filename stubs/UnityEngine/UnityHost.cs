@@ -45,7 +45,7 @@ namespace UnityEngine {
 			levels.Clear(); resources.Clear(); axes.Clear(); touching.Clear();
 			suspend = 0; pendingLevel = -1;
 			PlayerPrefs.DeleteAll();
-			Time.time = 0f; Time.deltaTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
+			Time.now = 0; Time.deltaTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
 			Application.loadedLevel = -1; Application.loadedLevelName = "";
 			RenderSettings.skybox = null; RenderSettings.fog = false;
 			Physics.Clear();
@@ -87,7 +87,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Step(float seconds = 1f / 30f) {
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.now += Time.deltaTime;
 			Time.frameCount++;
 			foreach (Behaviour b in Behaviours())
 				if (!b.started && b.isActiveAndEnabled) {
@@ -104,7 +104,7 @@ namespace UnityEngine {
 			foreach (Animation anim in Behaviours().OfType<Animation>().Where(a => a.isActiveAndEnabled)) anim.Advance(Time.deltaTime);
 			Physics.CheckTriggers();
 			foreach (Camera cam in Behaviours().OfType<Camera>().Where(c => c.isActiveAndEnabled)) cam.Render();
-			foreach (KeyValuePair<Object, double> d in destroyQueue.Where(d => d.Value <= Time.time + 1e-6).ToList()) {
+			foreach (KeyValuePair<Object, double> d in destroyQueue.Where(d => d.Value <= Time.now + 1e-4).ToList()) {
 				destroyQueue.Remove(d);
 				DestroyNow(d.Key);
 			}
@@ -169,12 +169,12 @@ namespace UnityEngine {
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) {
-			invokes.Add(new InvokeCall { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+			invokes.Add(new InvokeCall { owner = owner, method = method, due = Time.now + time, repeat = repeat });
 		}
 
 		static void RunInvokes() {
 			while (true) {
-				InvokeCall next = invokes.Where(i => i.due <= Time.time + 1e-6).OrderBy(i => i.due).FirstOrDefault();
+				InvokeCall next = invokes.Where(i => i.due <= Time.now + 1e-4).OrderBy(i => i.due).FirstOrDefault();
 				if (next == null) return;
 				if (next.repeat > 0f) next.due += next.repeat; else invokes.Remove(next);
 				if (next.owner) CallMessage(next.owner, next.method);
@@ -195,7 +195,7 @@ namespace UnityEngine {
 				if (!routines.Contains(c)) continue;
 				if (!c.owner) { routines.Remove(c); continue; }
 				if (c.waitFor != null && !c.waitFor.done) continue;
-				if (c.waitUntil > Time.time + 1e-6) continue;
+				if (c.waitUntil > Time.now + 1e-4 || c.frame == Time.frameCount) continue;
 				Advance(c);
 			}
 		}
@@ -211,7 +211,8 @@ namespace UnityEngine {
 				if (!c.stack.Peek().MoveNext()) { c.stack.Pop(); continue; }
 				object y = c.stack.Peek().Current;
 				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
-				if (y is WaitForSeconds) c.waitUntil = Time.time + ((WaitForSeconds)y).seconds;
+				c.frame = Time.frameCount;
+				if (y is WaitForSeconds) c.waitUntil = Time.now + ((WaitForSeconds)y).seconds;
 				else if (y is Coroutine) c.waitFor = (Coroutine)y;
 				return;
 			}
@@ -269,7 +270,8 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float time { get; internal set; }
+		internal static double now;
+		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1f;
 		public static int frameCount { get; internal set; }

@@ -17,11 +17,12 @@ public abstract class GamePlayScene : HostTest {
 	protected GamePlayButtonsController buttons;
 
 	/// <summary>
-	/// Registers the level and prefabs, loads GamePlay and runs its first frame.
+	/// Registers the level and prefabs, loads GamePlay and runs its first frame (Start).
 	/// </summary>
 	protected void LoadGamePlay() {
 		Register();
 		Application.LoadLevel("GamePlay");
+		UnityHost.Step();
 		UnityHost.Step();
 		uiRoot = GameObject.FindGameObjectWithTag("UIRoot");
 		gamePlay = GameObject.FindGameObjectWithTag("GamePlayController").GetComponent<GamePlayController>();
