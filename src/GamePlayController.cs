@@ -195,9 +195,7 @@ public class GamePlayController : MonoBehaviour {
 		// agree.
 		btns_GamePlay.GetComponent<GamePlayButtonsController>().StartCallsFromGamePlayController(enemyArray[_chapterNumber-1,_wayPoint-1]);
 		_sliderValueReceiver = btns_GamePlay.GetComponent<SliderValueReceiver>();
-		if(_sliderValueReceiver != null){
-			_sliderValueReceiver.SetGunHundler();
-		}
+		_sliderValueReceiver.SetGunHundler();
 		
 		// Frees the intro camera and mission statement assets released above.
 		Resources.UnloadUnusedAssets();

@@ -49,6 +49,7 @@ namespace UnityEngine {
 			Application.loadedLevel = -1; Application.loadedLevelName = "";
 			RenderSettings.skybox = null; RenderSettings.fog = false;
 			Physics.Clear();
+			Random.seed = Environment.TickCount;
 			acceleration = Vector3.zero; supportsImageEffects = true; quitRequested = false; openedURLs.Clear();
 		}
 
