@@ -11,7 +11,6 @@ namespace UnityEngine {
 
 	public sealed class Camera : Behaviour {
 		public float fieldOfView = 60f;
-		public float depth;
 
 		/// <summary>
 		/// The first enabled camera tagged MainCamera.
@@ -25,12 +24,6 @@ namespace UnityEngine {
 				return null;
 			}
 		}
-
-		public Ray ViewportPointToRay(Vector3 p) {
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)Screen.width / Screen.height;
-			return new Ray(transform.position, transform.rotation * new Vector3((2f * p.x - 1f) * h * aspect, (2f * p.y - 1f) * h, 1f));
-		}
-		public Ray ScreenPointToRay(Vector3 p) { return ViewportPointToRay(new Vector3(p.x / Screen.width, p.y / Screen.height, 0f)); }
 
 		/// <summary>
 		/// The renderer's part: the frame passes through OnRenderImage of each enabled script.
@@ -58,7 +51,7 @@ namespace UnityEngine {
 		public float length { get { return clip.length; } }
 	}
 
-	public sealed class Animation : Behaviour, IEnumerable {
+	public sealed class Animation : Behaviour {
 		public AnimationClip clip;
 		public bool playAutomatically = true;
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -80,7 +73,6 @@ namespace UnityEngine {
 			}
 		}
 		public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { name = newName, clip = clip }; }
-		public IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
 		public bool isPlaying { get { return playing != null; } }
 		public bool IsPlaying(string name) { return playing != null && playing.name == name; }
 
@@ -114,7 +106,6 @@ namespace UnityEngine {
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
 		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters.Remove(name); }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
 	}
@@ -157,9 +148,8 @@ namespace UnityEngine {
 
 	public class RenderTexture : Texture {
 		/// <summary>
-		/// What the last Graphics.Blit drew into this texture: its source and material.
+		/// The material the last Graphics.Blit drew into this texture through.
 		/// </summary>
-		public Texture blitSource;
 		public Material blitMaterial;
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 	}
@@ -171,15 +161,12 @@ namespace UnityEngine {
 		public Material(Material source) : this(source.shader) { properties = new Dictionary<string, object>(source.properties); }
 		internal override Object CloneAsset() { return new Material(this); }
 		T Get<T>(string name) { object v; return properties.TryGetValue(name, out v) && v is T ? (T)v : default(T); }
-		public bool HasProperty(string name) { return properties.ContainsKey(name); }
 		public void SetFloat(string name, float value) { properties[name] = value; }
 		public float GetFloat(string name) { return Get<float>(name); }
 		public void SetTexture(string name, Texture value) { properties[name] = value; }
 		public Texture GetTexture(string name) { return Get<Texture>(name); }
 		public void SetVector(string name, Vector4 value) { properties[name] = value; }
 		public Vector4 GetVector(string name) { return Get<Vector4>(name); }
-		public void SetColor(string name, Color value) { properties[name] = value; }
-		public Color GetColor(string name) { return Get<Color>(name); }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 	}
 
@@ -190,7 +177,6 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Blit(Texture source, RenderTexture dest, Material mat) {
 			if (mat != null) mat.mainTexture = source;
-			dest.blitSource = source;
 			dest.blitMaterial = mat;
 		}
 	}
@@ -310,7 +296,6 @@ namespace UnityEngine {
 
 	public sealed class NavMeshAgent : Behaviour {
 		public float speed = 3.5f;
-		public float stoppingDistance;
 		Vector3 target;
 		bool hasPath, stopped;
 

@@ -151,7 +151,6 @@ namespace UnityEngine {
 		internal bool keep;
 		internal bool asset;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform;
 
 		public GameObject() : this("New Game Object") { }
@@ -269,7 +268,6 @@ namespace UnityEngine {
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { UnityHost.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { UnityHost.invokes.RemoveAll(i => i.owner == this); }
 		public void CancelInvoke(string methodName) { UnityHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return UnityHost.invokes.Any(i => i.owner == this && i.method == methodName); }
 
 		/// <summary>
 		/// Runs the routine at once up to its first yield; the host resumes it on later frames.
@@ -281,7 +279,6 @@ namespace UnityEngine {
 			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
 			return UnityHost.StartRoutine(this, routine, methodName);
 		}
-		public void StopCoroutine(string methodName) { UnityHost.routines.RemoveAll(r => r.owner == this && r.name == methodName); }
 		public void StopAllCoroutines() { UnityHost.routines.RemoveAll(r => r.owner == this); }
 	}
 
@@ -301,7 +298,7 @@ namespace UnityEngine {
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public class Transform : Component, IEnumerable {
+	public class Transform : Component {
 		internal Transform parentT;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
@@ -313,9 +310,6 @@ namespace UnityEngine {
 			foreach (Transform c in children.ToList())
 				foreach (Transform t in c.Tree()) yield return t;
 		}
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		/// <summary>
@@ -348,7 +342,6 @@ namespace UnityEngine {
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
@@ -358,7 +351,6 @@ namespace UnityEngine {
 			Vector3 v = Quaternion.Inverse(rotation) * (p - position), s = lossyScale;
 			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public Transform Find(string name) {
 			Transform t = this;

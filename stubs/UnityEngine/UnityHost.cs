@@ -25,7 +25,6 @@ namespace UnityEngine {
 		internal static List<KeyValuePair<string, Action>> levels = new List<KeyValuePair<string, Action>>();
 		internal static Dictionary<string, Object> resources = new Dictionary<string, Object>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static HashSet<string> touching = new HashSet<string>();
 		internal static int suspend;
 		internal static int pendingLevel = -1;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -42,7 +41,7 @@ namespace UnityEngine {
 			foreach (GameObject go in objects.Where(o => o.transform.parentT == null).ToList())
 				try { DestroyNow(go); } catch (Exception) { }
 			objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear();
-			levels.Clear(); resources.Clear(); axes.Clear(); touching.Clear();
+			levels.Clear(); resources.Clear(); axes.Clear();
 			suspend = 0; pendingLevel = -1;
 			PlayerPrefs.DeleteAll();
 			Time.now = 0; Time.deltaTime = 0f; Time.timeScale = 1f; Time.frameCount = 0;
@@ -303,7 +302,6 @@ namespace UnityEngine {
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void DeleteKey(string key) { prefs.Remove(key); }
 		public static void Save() { }
 		static T Get<T>(string key, T def) { object v; return prefs.TryGetValue(key, out v) && v is T ? (T)v : def; }
 		public static int GetInt(string key) { return Get(key, 0); }
@@ -319,7 +317,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 
@@ -339,7 +336,6 @@ namespace UnityEngine {
 
 	public static class SleepTimeout {
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
 	public static class SystemInfo {
