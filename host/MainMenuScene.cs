@@ -11,7 +11,7 @@ public static class MainMenuScene {
 		return go;
 	}
 
-	static T Widget<T>(string name, GameObject parent) where T : Component {
+	public static T Widget<T>(string name, GameObject parent = null) where T : Component {
 		return Make(name, parent).AddComponent<T>();
 	}
 
@@ -44,12 +44,8 @@ public static class MainMenuScene {
 
 		GameObject storePanel = UnityHost.Prefab("UIPrefab/Store_Panel");
 		Store store = storePanel.AddComponent<Store>();
-		store.coin_pack_panel = Widget<TweenPosition>("CoinPackPanel", storePanel).gameObject;
-		store.diamond_pack_panel = Widget<TweenPosition>("DiamondPackPanel", storePanel).gameObject;
-		store.coin_pack_panel.GetComponent<TweenPosition>().to = new Vector3(0, 0, 0);
-		store.coin_pack_panel.GetComponent<TweenPosition>().from = store.coin_pack_panel.transform.localPosition = new Vector3(0, -600, 0);
-		store.diamond_pack_panel.GetComponent<TweenPosition>().to = new Vector3(0, 0, 0);
-		store.diamond_pack_panel.GetComponent<TweenPosition>().from = store.diamond_pack_panel.transform.localPosition = new Vector3(0, -600, 0);
+		store.coin_pack_panel = PackPanel("CoinPackPanel", storePanel);
+		store.diamond_pack_panel = PackPanel("DiamondPackPanel", storePanel);
 		store.coinBtn = Make("CoinBtn", storePanel);
 		store.diamondBtn = Make("DiamondBtn", storePanel);
 		store.coinImg = Make("CoinImg", storePanel);
@@ -69,22 +65,20 @@ public static class MainMenuScene {
 	}
 
 	/// <summary>
+	/// A store pack panel that waits below the store and slides up to its centre.
+	/// </summary>
+	static GameObject PackPanel(string name, GameObject store) {
+		TweenPosition tween = Widget<TweenPosition>(name, store);
+		tween.from = tween.transform.localPosition = new Vector3(0, -600, 0);
+		return tween.gameObject;
+	}
+
+	/// <summary>
 	/// The MainMenu level: UI Root with the top bar and the menu, the sound manager, the in-app
 	/// and analytics objects.
 	/// </summary>
 	public static void Build() {
-		GameObject sound = Make("SoundManager");
-		MusicControllerUI music = sound.AddComponent<MusicControllerUI>();
-		music.audio_source = sound.AddComponent<AudioSource>();
-		music.btnClickClip = new AudioClip { name = "click", length = 0.2f };
-
-		GameObject uiRoot = Make("UI Root");
-		TopBar topBar = uiRoot.AddComponent<TopBar>();
-		GameObject bar = Make("TopBar", uiRoot);
-		topBar.storePlusBtn = Make("StorePlusBtn", bar);
-		topBar.coin_Lbl = Widget<UILabel>("CoinLbl", bar).gameObject;
-		topBar.jem_Lbl = Widget<UILabel>("JemLbl", bar).gameObject;
-
+		GameObject uiRoot = SoundAndTopBar().transform.parent.gameObject;
 		GameObject menu = Make("MainMenu", uiRoot, "MainMenuRoot");
 		MainMenuUIController controller = menu.AddComponent<MainMenuUIController>();
 		controller.BottonBarTweener = Widget<TweenPosition>("BottomBar", menu);
@@ -101,5 +95,25 @@ public static class MainMenuScene {
 
 		Make("InApp", null, "InApp").AddComponent<OpenIABTest>();
 		Make("Analytics", null, "Analytics").AddComponent<GoogleAnalyticsV3>();
+	}
+
+	/// <summary>
+	/// The parts every menu level has: the sound manager and UI Root with the top bar; returns the
+	/// top bar panel (named "TopBar").
+	/// </summary>
+	public static GameObject SoundAndTopBar() {
+		GameObject sound = Make("SoundManager");
+		MusicControllerUI music = sound.AddComponent<MusicControllerUI>();
+		music.audio_source = sound.AddComponent<AudioSource>();
+		music.btnClickClip = new AudioClip { name = "click", length = 0.2f };
+
+		GameObject uiRoot = Make("UI Root");
+		TopBar topBar = uiRoot.AddComponent<TopBar>();
+		GameObject bar = Make("TopBar", uiRoot);
+		bar.AddComponent<UIPanel>();
+		topBar.storePlusBtn = Make("StorePlusBtn", bar);
+		topBar.coin_Lbl = Widget<UILabel>("CoinLbl", bar).gameObject;
+		topBar.jem_Lbl = Widget<UILabel>("JemLbl", bar).gameObject;
+		return bar;
 	}
 }

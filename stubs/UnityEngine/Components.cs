@@ -33,7 +33,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour mb in gameObject.components.OfType<MonoBehaviour>().ToList()) {
 				if (!mb.isActiveAndEnabled || UnityHost.FindMethod(mb.GetType(), "OnRenderImage") == null) continue;
 				RenderTexture destination = new RenderTexture(Screen.width, Screen.height, 24);
-				UnityHost.CallMessage2(mb, "OnRenderImage", source, destination);
+				UnityHost.CallMessage(mb, "OnRenderImage", source, destination);
 				source = destination;
 			}
 		}

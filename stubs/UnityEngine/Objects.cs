@@ -48,8 +48,8 @@ namespace UnityEngine {
 				clone.transform.localPosition = go.transform.position;
 				clone.transform.localRotation = go.transform.rotation;
 				clone.name = go.name + "(Clone)";
-				foreach (KeyValuePair<Object, Object> pair in map.ToList())
-					if (pair.Value is Component && !(pair.Value is Transform)) Remap((Component)pair.Value, map);
+				foreach (Object copy in map.Values)
+					if (copy is Component && !(copy is Transform)) Remap((Component)copy, map);
 			} finally {
 				UnityHost.suspend--;
 			}
@@ -200,14 +200,8 @@ namespace UnityEngine {
 		/// </summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			bool received = false;
-			foreach (Component c in components.ToList()) {
-				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.destroyed) continue;
-				MethodInfo m = UnityHost.FindMethod(mb.GetType(), methodName);
-				if (m == null) continue;
-				received = true;
-				m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { value });
-			}
+			foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToList())
+				if (!mb.destroyed && UnityHost.CallMessage(mb, methodName, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}

@@ -82,8 +82,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// One frame: Start, Update, invokes and coroutines, navigation, triggers, rendering, then
-		/// the end of the frame's destroys and level load.
+		/// One frame: Start, Update, invokes and coroutines, navigation, animation, triggers,
+		/// rendering, then the end of the frame's destroys and level load.
 		/// </summary>
 		public static void Step(float seconds = 1f / 30f) {
 			Time.deltaTime = seconds * Time.timeScale;
@@ -98,12 +98,11 @@ namespace UnityEngine {
 				if (b.started && b.isActiveAndEnabled) CallMessage(b, "Update");
 			RunInvokes();
 			RunRoutines();
-			foreach (Behaviour b in Behaviours())
-				if (b.isActiveAndEnabled) CallMessage(b, "LateUpdate");
-			foreach (NavMeshAgent agent in Behaviours().OfType<NavMeshAgent>().Where(a => a.isActiveAndEnabled)) agent.Walk(Time.deltaTime);
-			foreach (Animation anim in Behaviours().OfType<Animation>().Where(a => a.isActiveAndEnabled)) anim.Advance(Time.deltaTime);
+			List<Behaviour> engine = Behaviours();
+			foreach (NavMeshAgent agent in engine.OfType<NavMeshAgent>().Where(a => a.isActiveAndEnabled)) agent.Walk(Time.deltaTime);
+			foreach (Animation anim in engine.OfType<Animation>().Where(a => a.isActiveAndEnabled)) anim.Advance(Time.deltaTime);
 			Physics.CheckTriggers();
-			foreach (Camera cam in Behaviours().OfType<Camera>().Where(c => c.isActiveAndEnabled)) cam.Render();
+			foreach (Camera cam in engine.OfType<Camera>().Where(c => c.isActiveAndEnabled)) cam.Render();
 			foreach (KeyValuePair<Object, double> d in destroyQueue.Where(d => d.Value <= Time.now + 1e-4).ToList()) {
 				destroyQueue.Remove(d);
 				DestroyNow(d.Key);
@@ -152,20 +151,19 @@ namespace UnityEngine {
 			return m;
 		}
 
-		internal static void CallMessage(Behaviour b, string name, params object[] args) {
+		/// <summary>
+		/// Calls the script's message method, if it has one; a returned routine runs as a coroutine.
+		/// </summary>
+		internal static bool CallMessage(Behaviour b, string name, params object[] args) {
 			MethodInfo m = FindMethod(b.GetType(), name);
-			if (m == null || !(b is MonoBehaviour)) return;
+			if (m == null || !(b is MonoBehaviour)) return false;
 			try {
 				object r = m.Invoke(b, m.GetParameters().Length == 0 ? null : args);
 				if (r is IEnumerator) StartRoutine((MonoBehaviour)b, (IEnumerator)r, name);
 			} catch (TargetInvocationException e) {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 			}
-		}
-
-		internal static void CallMessage2(Behaviour b, string name, object a, object c) {
-			try { FindMethod(b.GetType(), name).Invoke(b, new object[] { a, c }); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			return true;
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) {

@@ -14,7 +14,7 @@ public class EnergyTests : HostTest {
 		MenuParts.RegisterPanels();
 		MissionSelectionTests.RegisterCity1();
 		GameObject refill = UnityHost.Prefab("UIPrefab/EnergyRefill_Panel");
-		refill.AddComponent<EnergyRefill>().energy_refill_timer = MenuParts.Widget<UILabel>("RefillTimerLbl", refill).gameObject;
+		refill.AddComponent<EnergyRefill>().energy_refill_timer = MainMenuScene.Widget<UILabel>("RefillTimerLbl", refill).gameObject;
 		UnityHost.RegisterLevel("MissionSubSelection", () => {
 			MissionSelectionTests.MissionSubSelectionLevel();
 			GameObject energy = MainMenuScene.Make("Energy_Panel", GameObject.Find("TopBar"));
@@ -24,10 +24,10 @@ public class EnergyTests : HostTest {
 			for (int i = 5; i < 8; i++) ui.EnergyLevelList[i].SetActive(false);
 			EnergyTimer timer = energy.AddComponent<EnergyTimer>();
 			timer.energy_Panel = energy;
-			ui.EnergyTimerLbl = timer.EnergyRefillTimerLbl = MenuParts.Widget<UILabel>("EnergyTimerLbl", energy).gameObject;
+			ui.EnergyTimerLbl = timer.EnergyRefillTimerLbl = MainMenuScene.Widget<UILabel>("EnergyTimerLbl", energy).gameObject;
 			MenuHandler menu = MainMenuScene.Make("MenuHandler").AddComponent<MenuHandler>();
 			menu.Energy_Panel = energy;
-			menu.TimerLbl = MenuParts.Widget<UILabel>("MenuTimerLbl").gameObject;
+			menu.TimerLbl = MainMenuScene.Widget<UILabel>("MenuTimerLbl").gameObject;
 			menu.TimerLbl.SetActive(false);
 			menu.StartMissionBtn = MainMenuScene.Make("StartMissionBtn");
 		});

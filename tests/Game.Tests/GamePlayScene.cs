@@ -21,9 +21,7 @@ public abstract class GamePlayScene : HostTest {
 	/// </summary>
 	protected void LoadGamePlay() {
 		Register();
-		Application.LoadLevel("GamePlay");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("GamePlay");
 		uiRoot = GameObject.FindGameObjectWithTag("UIRoot");
 		gamePlay = GameObject.FindGameObjectWithTag("GamePlayController").GetComponent<GamePlayController>();
 		sound = GameObject.Find("SoundManagerGamePlay").GetComponent<SoundManagerGamePlay>();

@@ -20,24 +20,12 @@ static class MenuParts {
 	/// Builds the shared objects; returns the top bar panel (named "TopBar").
 	/// </summary>
 	public static GameObject Build() {
-		GameObject sound = MainMenuScene.Make("SoundManager");
-		sound.AddComponent<MusicControllerUI>().audio_source = sound.AddComponent<AudioSource>();
-		GameObject uiRoot = MainMenuScene.Make("UI Root");
-		TopBar topBar = uiRoot.AddComponent<TopBar>();
-		GameObject bar = MainMenuScene.Make("TopBar", uiRoot);
-		bar.AddComponent<UIPanel>();
-		topBar.storePlusBtn = MainMenuScene.Make("StorePlusBtn", bar);
-		topBar.coin_Lbl = Widget<UILabel>("CoinLbl", bar).gameObject;
-		topBar.jem_Lbl = Widget<UILabel>("JemLbl", bar).gameObject;
+		GameObject bar = MainMenuScene.SoundAndTopBar();
 		GameObject panels = MainMenuScene.Make("RunTimePanelsShow");
 		panels.AddComponent<ConfirmationController>();
 		panels.AddComponent<NotEnoughCoins>();
 		panels.AddComponent<NotEnoughJems>();
 		return bar;
-	}
-
-	public static T Widget<T>(string name, GameObject parent = null) where T : Component {
-		return MainMenuScene.Make(name, parent).AddComponent<T>();
 	}
 
 	public static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
@@ -82,7 +70,7 @@ public class GunSelectionTests : HostTest {
 	}
 
 	static TweenPosition Bar(string name) {
-		TweenPosition bar = MenuParts.Widget<TweenPosition>(name);
+		TweenPosition bar = MainMenuScene.Widget<TweenPosition>(name);
 		bar.from = bar.transform.localPosition = new Vector3(0, -400, 0);
 		bar.to = new Vector3(0, -280, 0);
 		bar.duration = 0.3f;
@@ -98,10 +86,10 @@ public class GunSelectionTests : HostTest {
 			WeaponsController weapons = MainMenuScene.Make("WeaponsController").AddComponent<WeaponsController>();
 			weapons.GunModelArray = guns;
 			weapons.totalNumberOfGuns = guns.Length;
-			weapons.StatsUIZoom = MenuParts.Widget<UISprite>("StatsZoom").gameObject;
-			weapons.StatsUIRange = MenuParts.Widget<UISprite>("StatsRange").gameObject;
-			weapons.StatsUIStability = MenuParts.Widget<UISprite>("StatsStability").gameObject;
-			weapons.StatsUIClipSize = MenuParts.Widget<UISprite>("StatsClipSize").gameObject;
+			weapons.StatsUIZoom = MainMenuScene.Widget<UISprite>("StatsZoom").gameObject;
+			weapons.StatsUIRange = MainMenuScene.Widget<UISprite>("StatsRange").gameObject;
+			weapons.StatsUIStability = MainMenuScene.Widget<UISprite>("StatsStability").gameObject;
+			weapons.StatsUIClipSize = MainMenuScene.Widget<UISprite>("StatsClipSize").gameObject;
 
 			GunSelectionUIController ui = MainMenuScene.Make("GunSelection").AddComponent<GunSelectionUIController>();
 			ui.BottonBarGunSelectionTweener = Bar("BottomBarGunSelection");
@@ -118,16 +106,14 @@ public class GunSelectionTests : HostTest {
 			GameObject upgradeBar = ui.BottonBarUpgradeTweener.gameObject;
 			UpgradeUIController u = upgradeBar.AddComponent<UpgradeUIController>();
 			ui.GunUpgradeBtn = u.GunUpgradeBtn = MainMenuScene.Make("GunUpgradeBtn", upgradeBar);
-			u.GunUpgradeLbl = MenuParts.Widget<UILabel>("GunUpgradeLbl", upgradeBar).gameObject;
-			u.StatsUIZoomInc = MenuParts.Widget<UISprite>("ZoomInc", upgradeBar).gameObject;
-			u.StatsUIRangeInc = MenuParts.Widget<UISprite>("RangeInc", upgradeBar).gameObject;
-			u.StatsUIStabilityInc = MenuParts.Widget<UISprite>("StabilityInc", upgradeBar).gameObject;
-			u.StatsUIClipSizeInc = MenuParts.Widget<UISprite>("ClipSizeInc", upgradeBar).gameObject;
+			u.GunUpgradeLbl = MainMenuScene.Widget<UILabel>("GunUpgradeLbl", upgradeBar).gameObject;
+			u.StatsUIZoomInc = MainMenuScene.Widget<UISprite>("ZoomInc", upgradeBar).gameObject;
+			u.StatsUIRangeInc = MainMenuScene.Widget<UISprite>("RangeInc", upgradeBar).gameObject;
+			u.StatsUIStabilityInc = MainMenuScene.Widget<UISprite>("StabilityInc", upgradeBar).gameObject;
+			u.StatsUIClipSizeInc = MainMenuScene.Widget<UISprite>("ClipSizeInc", upgradeBar).gameObject;
 		});
 		UnityHost.RegisterLevel("MissionSelection", () => { });
-		Application.LoadLevel("GunSelection");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("GunSelection");
 		screen = GameObject.Find("GunSelection").GetComponent<GunSelectionUIController>();
 		arsenal = GameObject.Find("BottomBarArsenal").GetComponent<ArsenalTypeController>();
 		upgrade = GameObject.Find("BottomBarUpgrade").GetComponent<UpgradeUIController>();

@@ -14,6 +14,15 @@ public abstract class HostTest {
 	}
 
 	/// <summary>
+	/// Loads a registered level: one frame builds it, the next starts its scripts.
+	/// </summary>
+	protected static void Load(string level) {
+		Application.LoadLevel(level);
+		UnityHost.Step();
+		UnityHost.Step();
+	}
+
+	/// <summary>
 	/// A scene object with the given name and tag, optionally under a parent.
 	/// </summary>
 	protected static GameObject Make(string name, string tag = "Untagged", GameObject parent = null) {

@@ -11,9 +11,7 @@ public class MainMenuTests : HostTest {
 
 	void OpenMainMenu() {
 		MainMenuScene.Register();
-		Application.LoadLevel("MainMenu");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MainMenu");
 		menu = GameObject.FindGameObjectWithTag("MainMenuRoot").GetComponent<MainMenuUIController>();
 		music = GameObject.Find("SoundManager").GetComponent<MusicControllerUI>();
 	}

@@ -14,15 +14,15 @@ public class MissionSelectionTests : HostTest {
 		ui.AllCities = new GameObject[2];
 		ui.city_Sprite = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
-			ui.AllCities[i] = MenuParts.Widget<UITexture>("City" + i).gameObject;
+			ui.AllCities[i] = MainMenuScene.Widget<UITexture>("City" + i).gameObject;
 			ui.AllCities[i].AddComponent<BoxCollider>().enabled = false;
 			ui.city_Sprite[i] = MainMenuScene.Make("CityMarker" + i);
 		}
 		ui.city_Description_Panel = MainMenuScene.Make("CityDescription");
 		ui.city_Description_Panel.SetActive(false);
-		ui.city_Heading_Lbl = MenuParts.Widget<UILabel>("CityHeading").gameObject;
-		ui.city_Des_Lbl = MenuParts.Widget<UILabel>("CityDes").gameObject;
-		ui.cityName_Lbl = MenuParts.Widget<UILabel>("CityName").gameObject;
+		ui.city_Heading_Lbl = MainMenuScene.Widget<UILabel>("CityHeading").gameObject;
+		ui.city_Des_Lbl = MainMenuScene.Widget<UILabel>("CityDes").gameObject;
+		ui.cityName_Lbl = MainMenuScene.Widget<UILabel>("CityName").gameObject;
 	}
 
 	[Fact]
@@ -30,9 +30,7 @@ public class MissionSelectionTests : HostTest {
 		UnityHost.RegisterLevel("MissionSelection", MissionSelectionLevel);
 		UnityHost.RegisterLevel("MissionSubSelection", () => { });
 		UnityHost.RegisterLevel("GunSelection", () => { });
-		Application.LoadLevel("MissionSelection");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MissionSelection");
 		MissionSelectionUIController ui = GameObject.Find("MissionSelection").GetComponent<MissionSelectionUIController>();
 		Assert.Same(Unlocked, ui.AllCities[0].GetComponent<UITexture>().mainTexture);
 		Assert.True(ui.AllCities[0].GetComponent<BoxCollider>().enabled);
@@ -91,7 +89,7 @@ public class MissionSelectionTests : HostTest {
 			click.levelHeading = "Heading " + (i + 1);
 			click.levelDes = "Des " + (i + 1);
 			click.RewardCoins = (4000 + 500 * (i + 1)).ToString();
-			levels.LevelBtnArray[i] = MenuParts.Widget<UITexture>("LevelImg", button).gameObject;
+			levels.LevelBtnArray[i] = MainMenuScene.Widget<UITexture>("LevelImg", button).gameObject;
 			levels.LevelBtnPressedArray[i] = MainMenuScene.Make("Pressed", button);
 			levels.levelLabel[i] = MainMenuScene.Make("LevelLbl", button);
 			levels.levelLabel[i].SetActive(false);
@@ -111,9 +109,9 @@ public class MissionSelectionTests : HostTest {
 		ui.topBar = topBar;
 		GameObject description = MainMenuScene.Make("LevelsDescription_Panel");
 		description.AddComponent<UIPanel>();
-		MenuParts.Widget<UILabel>("Level_Heading_Lbl", description);
-		MenuParts.Widget<UILabel>("Level_Des_Lbl", description);
-		MenuParts.Widget<UILabel>("RewardCoins", description);
+		MainMenuScene.Widget<UILabel>("Level_Heading_Lbl", description);
+		MainMenuScene.Widget<UILabel>("Level_Des_Lbl", description);
+		MainMenuScene.Widget<UILabel>("RewardCoins", description);
 	}
 
 	[Fact]
@@ -166,9 +164,7 @@ public class MissionSelectionTests : HostTest {
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Assert.Equal(2, MissionController.Instance.selectedLevel);
 
-		Application.LoadLevel("MissionSubSelection");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MissionSubSelection");
 		GameObject.Find("MissionSub").GetComponent<MissionSubUIController>().BackBtnClicked();
 		UnityHost.Step();
 		Assert.Equal("MissionSelection", Application.loadedLevelName);

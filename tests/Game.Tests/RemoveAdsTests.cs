@@ -4,16 +4,12 @@ using Xunit;
 /// <summary>
 /// J4 remove ads. Billing answers unpaid unless the test sets it to pay.
 /// </summary>
-public class RemoveAdsTests : HostTest, System.IDisposable {
-
-	public void Dispose() { OpenIAB.testPays = false; }
+public class RemoveAdsTests : HostTest {
 
 	[Fact]
 	public void PaidAdRemovalGreysTheButtonAtOnceAndItsRewardsAreCollected() {
 		MainMenuScene.Register();
-		Application.LoadLevel("MainMenu");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MainMenu");
 		MainMenuUIController menu = GameObject.FindGameObjectWithTag("MainMenuRoot").GetComponent<MainMenuUIController>();
 		TopBar bar = GameObject.Find("UI Root").GetComponent<TopBar>();
 		BoxCollider button = menu.RemoveAds.transform.parent.GetComponent<BoxCollider>();

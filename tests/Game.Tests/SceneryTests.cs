@@ -56,9 +56,7 @@ public class SceneryTests : HostTest {
 			chaser.muzzle = Make("ChaserMuzzle");
 			chaser.muzzle.SetActive(false);
 		});
-		Application.LoadLevel("scene_basement");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("scene_basement");
 		Animator policeAnim = police.GetComponent<Animator>(), guardAnim = guard.GetComponent<Animator>(), chaserAnim = chaser.GetComponent<Animator>();
 		BoxCollider chaserBox = chaser.GetComponent<BoxCollider>();
 		Assert.True(guardAnim.GetBool("canWalk"));

@@ -4,17 +4,13 @@ using Xunit;
 /// <summary>
 /// J5 store, J6 not-enough coins and gems panels. Billing answers unpaid unless a test sets it to pay.
 /// </summary>
-public class StoreTests : HostTest, System.IDisposable {
+public class StoreTests : HostTest {
 
 	TopBar bar;
 
-	public void Dispose() { OpenIAB.testPays = false; }
-
 	void OpenMainMenu() {
 		MainMenuScene.Register();
-		Application.LoadLevel("MainMenu");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MainMenu");
 		bar = GameObject.Find("UI Root").GetComponent<TopBar>();
 	}
 
@@ -79,9 +75,7 @@ public class StoreTests : HostTest, System.IDisposable {
 	public void NotEnoughPanelsOpenUnderTheUIRootBuyPacksAndClose() {
 		// Reloaded once: only the live scene's in-app object credits a purchase.
 		OpenMainMenu();
-		Application.LoadLevel("MainMenu");
-		UnityHost.Step();
-		UnityHost.Step();
+		Load("MainMenu");
 		bar = GameObject.Find("UI Root").GetComponent<TopBar>();
 		RegisterPanel<NotEnoughCoins>("UIPrefab/NotEnoughCoinsPanel");
 		RegisterPanel<NotEnoughJems>("UIPrefab/NotEnoughJemsPanel");
