@@ -8,9 +8,19 @@ using UnityEngine;
 public class ArsenalTypeController : MonoBehaviour {
 
 	public GameObject gun_buy_btn;
-	public GameObject RunTimePanelsShow;
 
+	GameObject RunTimePanelsShow;
 	GameObject gunPreview;
+
+	MusicControllerUI musicControllerInstance;
+
+	void Start () {
+		musicControllerInstance = GameObject.Find("SoundManager").GetComponent<MusicControllerUI>();
+
+		// Needs a "RunTimePanelsShow" object carrying ConfirmationController, NotEnoughCoins and
+		// NotEnoughJems.
+		RunTimePanelsShow = GameObject.Find("RunTimePanelsShow").gameObject;
+	}
 
 	/// <summary>
 	/// Replaces the preview with gunName's model, saves it as the gun on screen for its stat bars,
@@ -41,10 +51,12 @@ public class ArsenalTypeController : MonoBehaviour {
 	}
 
 	public void NextBtnClicked(){
+		musicControllerInstance.playBtnClickSound();
 		ShowGunAfter(1);
 	}
 
 	public void PreviousBtnClicked(){
+		musicControllerInstance.playBtnClickSound();
 		ShowGunAfter(-1);
 	}
 
@@ -57,6 +69,7 @@ public class ArsenalTypeController : MonoBehaviour {
 	}
 
 	public void CoinBuyBtnClicked(){
+		musicControllerInstance.playBtnClickSound();
 		int price = Singleton<WeaponsController>.Instance.GunModelArray[GunIndex(GetCurrentGunOnScreen())].GetComponent<GunsModel>().CoinRateOfGunBuy;
 		if(Singleton<StoreManager>.Instance.canBuyCoinsItem(price)){
 			ConfirmationPanelShow("coin_button", price, "coin_icon");
@@ -66,6 +79,7 @@ public class ArsenalTypeController : MonoBehaviour {
 	}
 
 	public void JemBuyBtnClicked(){
+		musicControllerInstance.playBtnClickSound();
 		int price = Singleton<WeaponsController>.Instance.GunModelArray[GunIndex(GetCurrentGunOnScreen())].GetComponent<GunsModel>().DiamondRateOfGunBuy;
 		if(Singleton<StoreManager>.Instance.canBuyJemsItem(price)){
 			ConfirmationPanelShow("jem_button", price, "jem_icon");

@@ -58,6 +58,9 @@ public class ConfirmationController : MonoBehaviour {
 	}
 	public void CancelBtnClicked(){
         musicControllerInstance.playBtnClickSound();
+		// Cleared as after a confirm, so a later confirm charges nothing for the cancelled purchase.
+		PlayerPrefs.SetString("ButtonName",string.Empty);
+		PlayerPrefs.SetInt("updateValue",0);
 
 		Destroy(this.gameObject);
 	}

@@ -96,7 +96,7 @@ public class golden_bullet_mover : MonoBehaviour
 				
 			}
 			
-			if(blood_effect != null && Constants.isBloodOn())
+			if(blood_effect != null)
 			{
 				Instantiate (blood_effect, target_point, Quaternion.identity);
 			}

@@ -106,8 +106,6 @@ namespace UnityEngine {
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
 		public void SetTrigger(string name) { parameters[name] = true; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
 	}
 
 	public class AudioClip : Object {
@@ -301,7 +299,7 @@ namespace UnityEngine {
 
 		public Vector3 destination {
 			get { return hasPath ? target : transform.position; }
-			set { target = value; hasPath = true; }
+			set { target = value; hasPath = true; stopped = false; }
 		}
 		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0f; } }
 		public void Stop() { stopped = true; }

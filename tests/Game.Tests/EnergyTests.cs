@@ -12,6 +12,13 @@ public class EnergyTests : HostTest {
 	/// </summary>
 	static void OpenLevelSelectionWithEnergy() {
 		MenuParts.RegisterPanels();
+		RegisterLevelSelectionWithEnergy();
+		Application.LoadLevel("MissionSubSelection");
+		UnityHost.Step();
+		UnityHost.Run(0.5f);
+	}
+
+	internal static void RegisterLevelSelectionWithEnergy() {
 		MissionSelectionTests.RegisterCity1();
 		GameObject refill = UnityHost.Prefab("UIPrefab/EnergyRefill_Panel");
 		refill.AddComponent<EnergyRefill>().energy_refill_timer = MainMenuScene.Widget<UILabel>("RefillTimerLbl", refill).gameObject;
@@ -31,12 +38,9 @@ public class EnergyTests : HostTest {
 			menu.TimerLbl.SetActive(false);
 			menu.StartMissionBtn = MainMenuScene.Make("StartMissionBtn");
 		});
-		Application.LoadLevel("MissionSubSelection");
-		UnityHost.Step();
-		UnityHost.Run(0.5f);
 	}
 
-	static void OpenRefillPanel() {
+	internal static void OpenRefillPanel() {
 		GameObject.Find("MissionSub").SendMessage("InitializeEnergyPanel");
 		UnityHost.Step();
 	}

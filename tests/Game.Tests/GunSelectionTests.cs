@@ -101,7 +101,6 @@ public class GunSelectionTests : HostTest {
 
 			ArsenalTypeController a = ui.BottonBarArsenalTweener.gameObject.AddComponent<ArsenalTypeController>();
 			a.gun_buy_btn = MainMenuScene.Make("GunBuyBtn", a.gameObject);
-			a.RunTimePanelsShow = GameObject.Find("RunTimePanelsShow");
 
 			GameObject upgradeBar = ui.BottonBarUpgradeTweener.gameObject;
 			UpgradeUIController u = upgradeBar.AddComponent<UpgradeUIController>();
@@ -257,6 +256,15 @@ public class GunSelectionTests : HostTest {
 		GameObject.Find("ConfirmationPanel(Clone)").GetComponent<ConfirmationController>().CancelBtnClicked();
 		UnityHost.Step();
 		Assert.Null(GameObject.Find("ConfirmationPanel(Clone)"));
+		Assert.Equal(100, StoreManager.Instance.GetCoinsCount());
+		// Nor does the next confirm, the level screen's energy refill: it takes only its 10 gems.
+		EnergyTests.RegisterLevelSelectionWithEnergy();
+		Load("MissionSubSelection");
+		StoreManager.Instance.AddJems(10);
+		EnergyTests.OpenRefillPanel();
+		GameObject.Find("EnergyRefill_Panel(Clone)").GetComponent<EnergyRefill>().EnergyRefillBtnClicked();
+		MenuParts.Confirm();
+		Assert.Equal(5, StoreManager.Instance.GetJemsCount());
 		Assert.Equal(100, StoreManager.Instance.GetCoinsCount());
 	}
 }

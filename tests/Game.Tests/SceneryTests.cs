@@ -76,6 +76,7 @@ public class SceneryTests : HostTest {
 		Assert.Equal(4.14f, chaserBox.size.y);
 		UnityHost.Run(1.5f);
 		Assert.Equal(5f, police.GetComponent<NavMeshAgent>().speed);
+		Assert.True(police.transform.position.z > 17f);
 		Assert.Equal(waiting, guard.transform.position);
 		UnityHost.Run(1f);
 		Assert.True(guard.transform.position.z < 14f);
