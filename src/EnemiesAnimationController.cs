@@ -38,7 +38,7 @@ public class EnemiesAnimationController : MonoBehaviour {
 	}
 	
 	public void PlayEnemyDieAnim(){
-		
+		isPlayerActive = false;
 		StartCoroutine("EnemyDied");
 	}
 	

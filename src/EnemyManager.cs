@@ -13,8 +13,8 @@ public class EnemyManager : MonoBehaviour {
 	private GamePlayController _gamePlayController;
 	private TerroistAnimController _terroistAnimController;
 	/// <summary>
-	/// This flag makes sure isDie is set on the terrorist animation controller only once, even if
-	/// the enemy is hit again while dying.
+	/// This flag makes sure the kill is reported, and isDie set on the terrorist animation
+	/// controller, only once, even if the enemy is hit again while dying.
 	/// </summary>
 	private bool isThisDieOnce;
 	
@@ -31,15 +31,15 @@ public class EnemyManager : MonoBehaviour {
 	
 	public void EnemeyGetHitted (){
 		counter++;
-		// The third body hit kills the enemy. Every hit after that also passes this check and
-		// reports the kill again until the object is destroyed.
-		if (counter>=3)
+		// The third body hit kills the enemy. Hits after that, or after a head shot, report
+		// nothing more.
+		if (counter>=3 && isThisDieOnce == false)
 		{
 			GameObject.Find("SoundManagerGamePlay").SendMessage("EnemyDyingSound", SendMessageOptions.DontRequireReceiver);
 			_animator.SetBool("canDie1",true);
-			if(_terroistAnimController != null && isThisDieOnce == false)
+			isThisDieOnce = true;
+			if(_terroistAnimController != null)
 			{
-				isThisDieOnce = true;
 				_terroistAnimController.isDie = true; 
 			}
 			
@@ -51,18 +51,22 @@ public class EnemyManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A head shot kills at once whatever the hit counter is, and it plays the death animation at
-	/// 0.75 speed.
+	/// A head shot kills at once whatever the hit counter is, unless the enemy is already dying,
+	/// and it plays the death animation at 0.75 speed.
 	/// </summary>
 	public void EnemyGetHeadShot(){
 		
+		if(isThisDieOnce)
+		{
+			return;
+		}
 		_animator.speed = 0.75f;  // speed for die animation for head shot condition....
 		
 		GameObject.Find("SoundManagerGamePlay").SendMessage("EnemyDyingSound", SendMessageOptions.DontRequireReceiver);
 		_animator.SetBool("canDie2",true);
-		if(_terroistAnimController != null && isThisDieOnce == false)
+		isThisDieOnce = true;
+		if(_terroistAnimController != null)
 		{
-			isThisDieOnce = true;
 			_terroistAnimController.isDie = true; 
 		}
 		

@@ -15,15 +15,16 @@ public class EnergyTimer : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs only at zero energy. While the remaining time is 0 or more, the countdown is shown.
-	/// Once the stop flag is set and the time has run out, the start stamp is reset, one energy is
-	/// added, and the passive timer in EnergyUI is re-enabled.
+	/// Runs only at zero energy. While the remaining time is 0 or more, or it ran out before the stop
+	/// flag was set, the countdown step runs; it sets the flag at 0 or below. Once the stop flag is
+	/// set and the time has run out, the start stamp is reset, one energy is added, and the passive
+	/// timer in EnergyUI is re-enabled.
 	/// </summary>
 	public void StartTimer(){
 		if(EnergyHandler.GetEnergy() == 0){
 			EnergyRefillTimerLbl.SetActive(true);
 			
-			if(GetTotalIntervelForEnergyRefill() > -1){
+			if(GetTotalIntervelForEnergyRefill() > -1 || !IsEnergyRefillTimerStop){
 				Debug.Log ("Start Timer ON................ "+GetTotalIntervelForEnergyRefill());
 				EnergyHandler.isTimerActive = false;
 				TimeShowIntoMinutesAndSecond();	

@@ -9,7 +9,7 @@ public class MenuHandler : MonoBehaviour {
 	
 	public GameObject Energy_Panel=null;
 	
-	private float TimerValue=0;
+	private float TimerValue=30;
 	private float minutes;
 	private float seconds;
 	
@@ -41,7 +41,7 @@ public class MenuHandler : MonoBehaviour {
 			minutes = TimerValue/60; 
 			seconds = TimerValue % 60;
 			
-			TimerLbl.GetComponent<UILabel>().text=""+minutes;
+			TimerLbl.GetComponent<UILabel>().text=string.Format("{0:00}:{1:00}", (int)minutes, (int)seconds);
 			
 		CancelInvoke("TimeCheckToIncreaseEnergy");	
 			

@@ -26,8 +26,8 @@ public class MissionController :Singleton<MissionController> {
 	int m_count=GetTotalUnlockedMissions();		
 		
 		// A new mission unlocks only when the player has just finished the highest one unlocked so
-		// far, and that mission starts with level 1 open.
-		if(selectedMission == m_count){
+		// far and a further mission exists, and that mission starts with level 1 open.
+		if(selectedMission == m_count && m_count < TotalLevelsPerMission.Length){
 			m_count++;
 			PlayerPrefs.SetInt("TotalMissionsUnlocked",m_count);			
 			PlayerPrefs.SetInt("unlockedLevelsOfMission"+m_count,1);	

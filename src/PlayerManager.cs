@@ -32,13 +32,16 @@ public class PlayerManager : MonoBehaviour {
 	{
 		GameObject.Find("SoundManagerGamePlay").SendMessage("PlayerDamageSound", SendMessageOptions.DontRequireReceiver);
 
-		// Health never goes below 0; at 0 a further hit still reruns the death branch below.
+		// Health never goes below 0; a hit at 0 ends here, so the death branch below runs once.
 		if (playerHealth > 0)
 		{
 			playerHealth-=5;
 		}
+		else
+		{
+			return;
+		}
 				
-		// Every hit at zero calls GameOver again and plays the dying sound again.
 		if (playerHealth <= 0)
 		{
 			GameObject.Find("SoundManagerGamePlay").SendMessage("PlayerDyingSound", SendMessageOptions.DontRequireReceiver);

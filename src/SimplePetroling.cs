@@ -21,7 +21,7 @@ public class SimplePetroling : MonoBehaviour
         startUpdate = false;
         nav = GetComponent<NavMeshAgent>();
         target = GameObject.FindGameObjectsWithTag("EnemyTarget");
-        pos = Random.Range(0, target.Length - 1);
+        pos = Random.Range(0, target.Length);
         s = target[pos].transform.position;
         print("StartingPos" + target[pos].name);
         transform.LookAt(s);
@@ -75,7 +75,7 @@ public class SimplePetroling : MonoBehaviour
     }
     void AssignNewPos()
     {
-        nextTarget = Random.Range(0, target.Length - 1);
+        nextTarget = Random.Range(0, target.Length);
         print("PreviousPos" + target[pos].name);
         print("NextPos" + target[nextTarget].name);
 

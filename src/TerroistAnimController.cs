@@ -31,7 +31,7 @@ public class TerroistAnimController : MonoBehaviour
 	void Start () {
      
         // Recorded once at start. The end of each shot may move the enemy back here.
-        defPos = gameObject.transform.localPosition;  
+        defPos = gameObject.transform.position;  
 		_animator = gameObject.GetComponent<Animator>();
         CheckChapterAndStageNumber();	
 	}
@@ -165,11 +165,14 @@ public class TerroistAnimController : MonoBehaviour
     //pause on last bullet hit
     public void DisableAllAnimtionsOnLastBulletHit()
     {
-        // This flag keeps a running cycle from snapping the enemy back. Setting the speed to 0
-        // freezes the current pose.
+        // This flag keeps a running cycle from snapping the enemy back. Stopping the running
+        // cycle and its pending damage ends the firing, and setting the speed to 0 freezes the
+        // current pose.
         isGoldenBulletFired = true;
+        StopAllCoroutines();
         CancelInvoke("CoRoutineStarter");
         CancelInvoke("InvokeStarter");
+        CancelInvoke("Generate_DamageToPlayer");
         _animator.speed = 0;
     }
 

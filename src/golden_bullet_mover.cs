@@ -99,6 +99,8 @@ public class golden_bullet_mover : MonoBehaviour
 			if(blood_effect != null)
 			{
 				Instantiate (blood_effect, target_point, Quaternion.identity);
+				// Used once, so the frames before the delayed Destroy add no second effect.
+				blood_effect = null;
 			}
 			Destroy (gameObject, 0.01f);
 		}

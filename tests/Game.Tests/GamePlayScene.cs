@@ -116,9 +116,11 @@ public abstract class GamePlayScene : HostTest {
 		d.loadingScreen = Child(tasks, "Loading", "Untagged", false);
 
 		GameObject enemies = UnityHost.Prefab("Enemies/Chapter_1_Enemy_1");
+		GameObject group = Child(enemies, "Group");
+		group.transform.localPosition = new Vector3(0f, 0f, -30f);
 		for (int i = 0; i < 4; i++) {
-			GameObject e = Child(enemies, "Enemy" + i, "Enemies");
-			e.transform.localPosition = Spot + new Vector3(-6f + 4f * i, 0f, -30f);
+			GameObject e = Child(group, "Enemy" + i, "Enemies");
+			e.transform.localPosition = Spot + new Vector3(-6f + 4f * i, 0f, 0f);
 			e.AddComponent<Animator>();
 			e.AddComponent<EnemyManager>();
 			TerroistAnimController t = e.AddComponent<TerroistAnimController>();

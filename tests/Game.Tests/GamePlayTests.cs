@@ -144,17 +144,26 @@ public class GamePlayTests : GamePlayScene {
 		Assert.Equal(0, gamePlay.enemyKilled);
 		buttons.BtnPressed_Fire();
 		Assert.Equal(1, gamePlay.enemyKilled);
+		// Shots at a dying enemy report no further kill or head shot.
+		buttons.BtnPressed_Fire();
+		Assert.Equal(1, gamePlay.enemyKilled);
 		UnityHost.Step();
 		Assert.Equal("1", buttons.label_EnemiesKilled.text);
 
 		Aim("Enemy1", "Head");
 		buttons.BtnPressed_Fire();
+		buttons.BtnPressed_Fire();
+		Assert.Equal(2, gamePlay.enemyKilled);
+		Assert.Equal(1, PlayerPrefs.GetInt("HeadShots"));
 		Aim("Enemy2", "Head");
 		buttons.BtnPressed_Fire();
 		Assert.Equal(3, gamePlay.enemyKilled);
 		Assert.Equal(2, PlayerPrefs.GetInt("HeadShots"));
 
 		// The last enemy's killing shot flies the golden bullet in slow motion; it lands a head shot.
+		// It comes in the middle of that enemy's shot, whose damage then never lands.
+		UISlider health = GameObject.Find("PlayerHealthBar(Clone)").GetComponent<UISlider>();
+		while (!GameObject.Find("Enemy3").GetComponent<Animator>().GetBool("CrouchShoot")) UnityHost.Step();
 		Aim("Enemy3", "Body");
 		buttons.BtnPressed_Fire();
 		buttons.BtnPressed_Fire();
@@ -172,6 +181,7 @@ public class GamePlayTests : GamePlayScene {
 		UnityHost.Run(5f);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Same(uiRoot.transform, GameObject.Find("Stage_Completed(Clone)").transform.parent);
+		Assert.Equal(1f, health.value);
 	}
 
 	[Fact]
@@ -191,6 +201,8 @@ public class GamePlayTests : GamePlayScene {
 	[Fact]
 	public void J17_EnemyFireHurtsAndShakesThePlayer() {
 		StartPlay();
+		// One enemy is left, so no other shot lands in the frame of its damage.
+		foreach (string name in new[] { "Enemy1", "Enemy2", "Enemy3" }) Object.Destroy(GameObject.Find(name));
 		UISlider health = GameObject.Find("PlayerHealthBar(Clone)").GetComponent<UISlider>();
 		for (int i = 0; i < 600 && health.value == 1f; i++) UnityHost.Step();
 		Assert.Equal(0.95f, health.value, 3);
@@ -198,5 +210,8 @@ public class GamePlayTests : GamePlayScene {
 		Assert.NotNull(GameObject.FindGameObjectWithTag("PlayerBloodSplatter"));
 		Assert.True(Camera.main.GetComponent<Animation>().isPlaying);
 		Assert.Contains(GameObject.FindGameObjectsWithTag("Enemies"), e => e.transform.Find("MuzzleFlash").gameObject.activeSelf);
+		// When the shot ends the enemy stands where it started.
+		UnityHost.Run(4f);
+		Assert.Equal(Spot.z - 30f, GameObject.Find("Enemy0").transform.position.z, 3);
 	}
 }

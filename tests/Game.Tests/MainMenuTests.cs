@@ -144,5 +144,11 @@ public class MainMenuTests : HostTest {
 		missions.UnLockedNextLevel();
 		Assert.Equal(2, missions.GetTotalLevelsUnlockedOfSelectedMission());
 		Assert.Equal(4000 + 16 * 500, PlayerPrefs.GetInt("CoinRewards"));
+
+		// The last level of the last city opens no further city.
+		PlayerPrefs.SetInt("unlockedLevelsOfMission2", 15);
+		missions.selectedLevel = 15;
+		missions.UnLockedNextLevel();
+		Assert.Equal(2, missions.GetTotalUnlockedMissions());
 	}
 }

@@ -66,9 +66,9 @@ public class SceneryTests : HostTest {
 		Assert.InRange(police.transform.position.z, 13f, 17f);
 		Assert.Equal(0f, police.GetComponent<NavMeshAgent>().speed);
 		Assert.True(policeAnim.GetBool("canAlert"));
-		// The guard stops 5 units short of its first point and waits 2 s before the next.
+		// The guard stops 5 units short of its first point, either one, and waits 2 s before the other.
 		Vector3 waiting = guard.transform.position;
-		Assert.InRange(waiting.z, 15f, 16f);
+		Assert.InRange(System.Math.Abs(waiting.z), 15f, 16f);
 		Assert.True(guardAnim.GetBool("canWait"));
 		// The chaser runs to its hide point and crouches with a lower box and its muzzle on.
 		Near(new Vector3(100f, 0f, 30f), chaser.transform.position);
@@ -79,7 +79,7 @@ public class SceneryTests : HostTest {
 		Assert.True(police.transform.position.z > 17f);
 		Assert.Equal(waiting, guard.transform.position);
 		UnityHost.Run(1f);
-		Assert.True(guard.transform.position.z < 14f);
+		Assert.True(System.Math.Abs(guard.transform.position.z) < 14f);
 
 		// 3 to 5 s later the chaser stands and fires, then runs to the fake point and back.
 		UnityHost.Run(3f);
