@@ -165,9 +165,8 @@ public class TerroistAnimController : MonoBehaviour
     //pause on last bullet hit
     public void DisableAllAnimtionsOnLastBulletHit()
     {
-        // This flag keeps a running cycle from snapping the enemy back. Stopping the running
-        // cycle and its pending damage ends the firing, and setting the speed to 0 freezes the
-        // current pose.
+        // Stopping the running cycle and its pending damage ends the firing, so the enemy is not
+        // snapped back either. Setting the speed to 0 freezes the current pose.
         isGoldenBulletFired = true;
         StopAllCoroutines();
         CancelInvoke("CoRoutineStarter");

@@ -163,7 +163,9 @@ public class GamePlayTests : GamePlayScene {
 		// The last enemy's killing shot flies the golden bullet in slow motion; it lands a head shot.
 		// It comes in the middle of that enemy's shot, whose damage then never lands.
 		UISlider health = GameObject.Find("PlayerHealthBar(Clone)").GetComponent<UISlider>();
-		while (!GameObject.Find("Enemy3").GetComponent<Animator>().GetBool("CrouchShoot")) UnityHost.Step();
+		Animator enemy3 = GameObject.Find("Enemy3").GetComponent<Animator>();
+		for (int i = 0; i < 600 && !enemy3.GetBool("CrouchShoot"); i++) UnityHost.Step();
+		Assert.True(enemy3.GetBool("CrouchShoot"));
 		Aim("Enemy3", "Body");
 		buttons.BtnPressed_Fire();
 		buttons.BtnPressed_Fire();
