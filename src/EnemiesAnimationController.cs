@@ -46,8 +46,8 @@ public class EnemiesAnimationController : MonoBehaviour {
 	{
 		// With an int argument Random.Range excludes the upper bound, so this picks 0 or 1 with
 		// equal chance.
-		int temp = Random.Range(0, 2);
-		if(temp == 0)
+		int dieAnim = Random.Range(0, 2);
+		if(dieAnim == 0)
 		{
 			_animator.SetBool("canDie1", true);
 		}

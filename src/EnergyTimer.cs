@@ -66,21 +66,21 @@ public class EnergyTimer : MonoBehaviour {
 			// zero.
 			int m = netTotalTime/60;
 	      	int s = netTotalTime%60;
-			string sec = string.Empty;
 			string min = string.Empty;
+			string sec = string.Empty;
 				
 			if(m < 10){
-				sec = "0"+m;
+				min = "0"+m;
 			}else{
-				sec = m.ToString();
+				min = m.ToString();
 			}
 			if(s< 10){
-				min = "0" + s;
+				sec = "0" + s;
 			}else{
-				min = s.ToString();
+				sec = s.ToString();
 			}	
-			EnergyRefillTimerLbl.GetComponent<UILabel>().text = sec +":"+ min +string.Empty;
-			EnergyHandler.EnergyRefillPanelTimer = sec +":"+ min +string.Empty;
+			EnergyRefillTimerLbl.GetComponent<UILabel>().text = min +":"+ sec +string.Empty;
+			EnergyHandler.EnergyRefillPanelTimer = min +":"+ sec +string.Empty;
 			if(netTotalTime == 0){
 				IsEnergyRefillTimerStop = true;
 			}

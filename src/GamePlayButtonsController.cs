@@ -39,12 +39,12 @@ public class GamePlayButtonsController : MonoBehaviour {
 		player_reloaded();
 	}
 	/// <summary>
-	/// temp is the total enemy count shown on the HUD. The Update loop refreshes the labels only
-	/// after this call sets gameStarts.
+	/// enemyCount is the total shown on the HUD. The Update loop refreshes the labels only after
+	/// this call sets gameStarts.
 	/// </summary>
-	public void StartCallsFromGamePlayController (int temp)
+	public void StartCallsFromGamePlayController (int enemyCount)
 	{
-		totalEnemies = temp;
+		totalEnemies = enemyCount;
 		
 		_gunHanddle = GameObject.FindGameObjectWithTag ("Player").GetComponent<GunHanddle>();
 		

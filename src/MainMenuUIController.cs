@@ -124,8 +124,8 @@ public class MainMenuUIController : MonoBehaviour {
 	public double TimeInSeconds(){        
         // The epoch here is 1970-01-01 08:00 UTC, so the result is 8 hours (28800 s) less than the
         // standard Unix time.
-        System.DateTime ST = new System.DateTime(1970, 1, 1, 8, 0, 0, System.DateTimeKind.Utc);
-        double totalSeconds = (System.DateTime.UtcNow - ST).TotalSeconds;
+        System.DateTime epochDate = new System.DateTime(1970, 1, 1, 8, 0, 0, System.DateTimeKind.Utc);
+        double totalSeconds = (System.DateTime.UtcNow - epochDate).TotalSeconds;
         return totalSeconds;
     }
 	

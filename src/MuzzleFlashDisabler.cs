@@ -7,39 +7,39 @@ using UnityEngine;
 public class MuzzleFlashDisabler : MonoBehaviour
 {
 	int counter;
-	int temp;
+	int blinks;
 	public void MuzzleFlashOnner()
 	{
 		counter = 0;
 		// Random.Range with ints excludes the upper bound, so this gives 2 to 6 blinks.
-		temp = Random.Range(2,7);
-		// Invoke needs this component active; once Abc hides the object, Xyz can only bring it
-		// back if the component still gets its Invoke calls.
-		this.Invoke ("Abc", 0.050f);
+		blinks = Random.Range(2,7);
+		// Invoke needs this component active; once HideFlash hides the object, ShowFlash can only
+		// bring it back if the component still gets its Invoke calls.
+		this.Invoke ("HideFlash", 0.050f);
 	}
 	
 	
-	void Abc ()
+	void HideFlash ()
 	{
 		// Cancelling first keeps a second MuzzleFlashOnner from doubling up the timers.
-		this.CancelInvoke("Abc");
+		this.CancelInvoke("HideFlash");
 		this.gameObject.SetActive (false);
 		
 		counter ++;
-		// Stops the blinking after temp cycles, leaving the flash hidden.
-		if(counter >= temp)
+		// Stops the blinking after blinks cycles, leaving the flash hidden.
+		if(counter >= blinks)
 		{
-			this.CancelInvoke ("Xyz");
+			this.CancelInvoke ("ShowFlash");
 		}
 		else
 		{
-			this.Invoke ("Xyz", 0.050f);
+			this.Invoke ("ShowFlash", 0.050f);
 		}
 	}
-	void Xyz ()
+	void ShowFlash ()
 	{
-		this.CancelInvoke("Xyz");
+		this.CancelInvoke("ShowFlash");
 		this.gameObject.SetActive (true);
-		this.Invoke ("Abc", 0.09f);
+		this.Invoke ("HideFlash", 0.09f);
 	}
 }

@@ -464,10 +464,10 @@ public class PauseMenuController : MonoBehaviour {
 
 		// Hides every object tagged GamePlayBtns so no gameplay input lands during the fade and
 		// load.
-		GameObject[] _tempObj = GameObject.FindGameObjectsWithTag("GamePlayBtns");
+		GameObject[] gamePlayButtons = GameObject.FindGameObjectsWithTag("GamePlayBtns");
 
-		foreach (GameObject _tempObj2 in _tempObj) {
-			_tempObj2.SetActive(false);
+		foreach (GameObject gamePlayButton in gamePlayButtons) {
+			gamePlayButton.SetActive(false);
 		}
 
 		// Throws if the Fade_In_Complete prefab is missing from Resources, because the cast result

@@ -7,13 +7,13 @@ public class PlayerGunsMuzzleFlasher : MonoBehaviour {
 	/// </summary>
 	void OnEnable()
 	{
-		Invoke("Invoke_Method", 0.045f);
+		Invoke("HideFlash", 0.045f);
 	}
 
-	void Invoke_Method()
+	void HideFlash()
 	{
 		// Clears any pending call so a quick re-enable does not stack hides.
-		CancelInvoke("Invoke_Method");
+		CancelInvoke("HideFlash");
 		gameObject.SetActive(false);
 	}
 }

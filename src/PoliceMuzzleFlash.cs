@@ -11,15 +11,15 @@ public class PoliceMuzzleFlash : MonoBehaviour {
 	void Start()
 	{
 		// A random start between 0.1 and 1.2 seconds staggers officers placed in the same scene.
-		Invoke("Method_Xyz", Random.Range(0.1f, 1.2f));
+		Invoke("StartFlashing", Random.Range(0.1f, 1.2f));
 	}
 	
-	void Method_Xyz()
+	void StartFlashing()
 	{
-		StartCoroutine(Polce_Abc());
+		StartCoroutine(FlashCycle());
 	}
 	
-	IEnumerator Polce_Abc()
+	IEnumerator FlashCycle()
 	{
 		_polceMuzzle.SetActive(true);
 		// The flash is on for 0.21 s and off for 1.29 s, so it repeats every 1.5 s.
@@ -30,6 +30,6 @@ public class PoliceMuzzleFlash : MonoBehaviour {
 		
 		// Each cycle starts a new coroutine; the loop ends only when this object is disabled or
 		// destroyed.
-		StartCoroutine(Polce_Abc());
+		StartCoroutine(FlashCycle());
 	}
 }

@@ -7,10 +7,10 @@ public class PoliceTerrisPetroling : MonoBehaviour {
 
 	NavMeshAgent agent;
 	Animator anim;
-	BoxCollider b2;
+	BoxCollider boxCollider;
     void Start() {
 
-		b2 = (BoxCollider)collider;
+		boxCollider = (BoxCollider)collider;
 		anim = GetComponent<Animator> ();
 		agent = GetComponent<NavMeshAgent> ();
         positionObjects = GameObject.FindGameObjectsWithTag("TerrisPos");
@@ -36,8 +36,8 @@ public class PoliceTerrisPetroling : MonoBehaviour {
 		muzzle.SetActive(true);
 		// Hiding shrinks the collider to about half height (4.14 instead of 8.02), so shots at a
 		// hidden guard need a lower aim.
-		b2.center = new Vector3(0f,2.06f,0f);
-		b2.size = new Vector3(1.77f,4.14f,1.46f);
+		boxCollider.center = new Vector3(0f,2.06f,0f);
+		boxCollider.size = new Vector3(1.77f,4.14f,1.46f);
 		// The int overload excludes the maximum, so a is 1–3 and the wait is 3–5 seconds. canHide
 		// and canStand schedule each other in an endless loop.
 		int a = Random.Range (1,4);
@@ -49,8 +49,8 @@ public class PoliceTerrisPetroling : MonoBehaviour {
 		
 		muzzle.SetActive(true);
 		anim.SetBool ("CanHide", false);
-		b2.center = new Vector3(0f,3.46f,0f);
-		b2.size = new Vector3(1.77f,8.02f,1.46f);
+		boxCollider.center = new Vector3(0f,3.46f,0f);
+		boxCollider.size = new Vector3(1.77f,8.02f,1.46f);
 		anim.SetTrigger ("canStandFire");
 
 		int a = Random.Range (1, 4);

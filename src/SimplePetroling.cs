@@ -6,7 +6,7 @@ public class SimplePetroling : MonoBehaviour
 
     GameObject[] target;
     NavMeshAgent nav;
-    Vector3 s;
+    Vector3 firstTarget;
     int pos = 0;
     bool canUpdate = false;
     bool startUpdate = false;
@@ -22,10 +22,10 @@ public class SimplePetroling : MonoBehaviour
         nav = GetComponent<NavMeshAgent>();
         target = GameObject.FindGameObjectsWithTag("EnemyTarget");
         pos = Random.Range(0, target.Length);
-        s = target[pos].transform.position;
+        firstTarget = target[pos].transform.position;
         print("StartingPos" + target[pos].name);
-        transform.LookAt(s);
-        nav.destination = s;
+        transform.LookAt(firstTarget);
+        nav.destination = firstTarget;
         // The one-second delay keeps the arrival check off until the new path has started.
         Invoke("StartUpdate", 1);
 	}

@@ -10,9 +10,9 @@ public class SkyboxSetter : MonoBehaviour {
 	/// <summary>
 	/// Any other value keeps the current skybox and fog setting.
 	/// </summary>
-	public void SetSkyBoxWithMissions(int temp)
+	public void SetSkyBoxWithMissions(int chapter)
 	{
-		if(temp == 1)
+		if(chapter == 1)
 		{
 			// Each call makes a new material copy, so repeated calls leave earlier copies in
 			// memory.
@@ -20,7 +20,7 @@ public class SkyboxSetter : MonoBehaviour {
 			RenderSettings.skybox = _skyBox;
 			RenderSettings.fog = false;
 		}
-		else if(temp == 2 || temp == 3)
+		else if(chapter == 2 || chapter == 3)
 		{
 			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox2"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as Material;
 			RenderSettings.skybox = _skyBox;

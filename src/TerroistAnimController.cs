@@ -27,7 +27,7 @@ public class TerroistAnimController : MonoBehaviour
     private int _chapterNumber;                             //chapter number
     private int _wayPoint;                                  //way point number
     private int _factor;                                    //for setting difficulty of the game  
-    private int a;
+    private int delayPattern;
 	void Start () {
      
         // Recorded once at start. The end of each shot may move the enemy back here.
@@ -66,12 +66,12 @@ public class TerroistAnimController : MonoBehaviour
         // dealt.
         _playerManager = _player.GetComponent<PlayerManager>();
         isPlayerActive = true;
-        StartCoroutine(Abc());
+        StartCoroutine(WaitThenStartFiring());
 
     }
 
     //After waiting for certain seconds start animation
-    IEnumerator Abc()
+    IEnumerator WaitThenStartFiring()
     {
         yield return new WaitForSeconds(2.5f);
         InvokeStarter();
@@ -133,26 +133,26 @@ public class TerroistAnimController : MonoBehaviour
     //schedules the next shooting round as per difficulty factor
 	void InvokeStarter()
 	{
-		// Integer Random.Range excludes 5, so a is 0 to 4. For example, a = 4 with a factor of 15
-		// gives a delay of 2 to 8 minus 15, which is -13 to -7 seconds.
-		a=Random.Range(0,5);
-		if(a==0)
+		// Integer Random.Range excludes 5, so delayPattern is 0 to 4. For example, delayPattern = 4
+		// with a factor of 15 gives a delay of 2 to 8 minus 15, which is -13 to -7 seconds.
+		delayPattern=Random.Range(0,5);
+		if(delayPattern==0)
 		{
 			Invoke("CoRoutineStarter",Random.Range(4f,12f)-_factor);
 		}
-		else if(a==1)
+		else if(delayPattern==1)
 		{
 			Invoke("CoRoutineStarter",Random.Range(3f,11f)-_factor);
 		}
-		else if(a==2)
+		else if(delayPattern==2)
 		{
 			Invoke("CoRoutineStarter",Random.Range(3f,10f)-_factor);
 		}
-		else if(a==3)
+		else if(delayPattern==3)
 		{
 			Invoke("CoRoutineStarter",Random.Range(2f,9f)-_factor);
 		}
-		else if(a==4)
+		else if(delayPattern==4)
 		{
 			Invoke("CoRoutineStarter",Random.Range(2f,8f)-_factor);
 		}

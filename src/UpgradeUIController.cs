@@ -129,13 +129,13 @@ public class UpgradeUIController : MonoBehaviour {
 		
 		string getValue = WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().GetGunArrayReadValues();
 		
-		string[] ar = getValue.Split('-');
+		string[] parts = getValue.Split('-');
 		
 		print("SplitUIAndCostValues "+getValue);
 		
-		Cost(ar[1]);
+		Cost(parts[1]);
 		
-		return System.Convert.ToInt16(ar[0]);
+		return System.Convert.ToInt16(parts[0]);
 	}
 	
 	
@@ -189,13 +189,13 @@ public class UpgradeUIController : MonoBehaviour {
 		
 		PlayerPrefs.SetString("ComingFromWhichScreen", "Upgrade");
 		
-		string ar = GunUpgradeLbl.GetComponent<UILabel>().text;
+		string cost = GunUpgradeLbl.GetComponent<UILabel>().text;
 		
 		// If the balance is too low, the not-enough-coins panel opens instead.
-		if(StoreManager.Instance.canBuyCoinsItem(int.Parse(ar))){
-			ConfirmationPanelShow(ar,"coin_icon");
+		if(StoreManager.Instance.canBuyCoinsItem(int.Parse(cost))){
+			ConfirmationPanelShow(cost,"coin_icon");
 			PlayerPrefs.SetString("ButtonName", "coin_button");
-			PlayerPrefs.SetInt("updateValue", int.Parse(ar));
+			PlayerPrefs.SetInt("updateValue", int.Parse(cost));
 		}else{
 			CoinsPanelShow();
 		}

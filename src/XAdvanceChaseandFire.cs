@@ -14,7 +14,7 @@ public class XAdvanceChaseandFire : MonoBehaviour {
 	public GameObject muzzle;
 	int randNum;
 
-	BoxCollider b2;
+	BoxCollider boxCollider;
 
 	// Use this for initialization
 	void Start () {
@@ -22,7 +22,7 @@ public class XAdvanceChaseandFire : MonoBehaviour {
 	}
 	
 	void LocateLocation(){
-		b2 = (BoxCollider)collider;
+		boxCollider = (BoxCollider)collider;
 		
 		anim = GetComponent<Animator>();
 		agent = GetComponent<NavMeshAgent>();
@@ -56,8 +56,8 @@ public class XAdvanceChaseandFire : MonoBehaviour {
 		muzzle.SetActive(true);
 		
 		// The collider shrinks to the crouched height here and grows back in canStand.
-		b2.center = new Vector3 (0, 2.06f, 0);
-		b2.size = new Vector3 (1.77f, 4.14f, 1.46f);
+		boxCollider.center = new Vector3 (0, 2.06f, 0);
+		boxCollider.size = new Vector3 (1.77f, 4.14f, 1.46f);
 		// Random.Range with ints excludes its upper bound, so a is 1 to 3 and the crouch lasts 3
 		// to 5 seconds.
 		int a = Random.Range(1,4);
@@ -69,8 +69,8 @@ public class XAdvanceChaseandFire : MonoBehaviour {
 		muzzle.SetActive (true);
 		anim.SetBool("CanHide",false);
 
-		b2.center = new Vector3 (0, 3.46f, 0);
-		b2.size = new Vector3 (1.77f, 8.02f, 1.46f);
+		boxCollider.center = new Vector3 (0, 3.46f, 0);
+		boxCollider.size = new Vector3 (1.77f, 8.02f, 1.46f);
 		anim.SetTrigger("canStandFire");  
 		canCelEverything();
 	}
@@ -95,10 +95,10 @@ public class XAdvanceChaseandFire : MonoBehaviour {
 	
 	void AgainRun(){
 		if(agent.enabled){
-		Vector3 a = fakepositionObjects[Random.Range(0,fakepositionObjects.Length)].transform.position;
+		Vector3 fakePosition = fakepositionObjects[Random.Range(0,fakepositionObjects.Length)].transform.position;
 		agent.speed = 15;
 		agent.Resume();
-		agent.destination = a;
+		agent.destination = fakePosition;
 		anim.SetBool("RunAgain",true);
 		InvokeRepeating("back2Target",0.0f,1.0f);
 		}

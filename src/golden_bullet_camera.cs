@@ -20,9 +20,9 @@ public class golden_bullet_camera : MonoBehaviour
 		float dist = Vector3.Distance (transform.position, bullet_target_point);
 		// Playback speed falls as distance grows, then rises again: at dist 16 it is 32/16 + 16/40
 		// = 2.4, at dist 40 it is 0.8 + 1 = 1.8.
-		float temp_dist = (1f / dist * 32) + (dist / 40.0f);
+		float anim_speed = (1f / dist * 32) + (dist / 40.0f);
 		
-		animation["cam_follow_anim 1"].speed = temp_dist;
+		animation["cam_follow_anim 1"].speed = anim_speed;
 		
 		up_pos = up_child.position;
 	}

@@ -4,7 +4,7 @@ public class golden_bullet_mover : MonoBehaviour
 {
 	[HideInInspector]  public Vector3 target_point = Vector3.zero;
 	public float speed = 20f;
-	private float d = 3f;
+	private float speedFactor = 3f;
 	[HideInInspector]  public GameObject target_object;
 	
 	//when spawn it is true. zoom occur when true
@@ -36,9 +36,9 @@ public class golden_bullet_mover : MonoBehaviour
 		
 		float dist = Vector3.Distance (transform.position,target_point);
 		
-		// Far-flight speed factor: at dist 45, d is 4, so the bullet moves 20 * 4 * 1.5 = 120
-		// units per second.
-		d = (dist - 5.0f) / 10.0f; 
+		// Far-flight speed factor: at dist 45, speedFactor is 4, so the bullet moves 20 * 4 * 1.5 =
+		// 120 units per second.
+		speedFactor = (dist - 5.0f) / 10.0f; 
 	}
 	
 	void Update () 
@@ -57,7 +57,7 @@ public class golden_bullet_mover : MonoBehaviour
 		
 		if(dist >= 7)
 		{
-				transform.position = Vector3.MoveTowards (transform.position, target_point, speed * d * 1.5f * Time.deltaTime);
+				transform.position = Vector3.MoveTowards (transform.position, target_point, speed * speedFactor * 1.5f * Time.deltaTime);
 				float dists = Vector3.Distance (transform.position,target_point);
 				
 		}
