@@ -7,6 +7,6 @@ public class Chapter1Stage13 : MonoBehaviour {
 	
 	// Use this for initialization
 	private void Start () {
-		GameObject rocket1 = Instantiate(Resources.Load("Rocket1_13") ,new Vector3(626.4255f,-64.48104f,-74.5255f),Quaternion.Euler(0,-180f,90f)) as GameObject;
+		Instantiate(Resources.Load("Rocket1_13") ,new Vector3(626.4255f,-64.48104f,-74.5255f),Quaternion.Euler(0,-180f,90f));
 	}
 }

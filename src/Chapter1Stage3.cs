@@ -7,6 +7,6 @@ public class Chapter1Stage3 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject rocket1 = Instantiate(Resources.Load("Rocket3") ,new Vector3(796.5792f,-60.15946f,-314.1004f),Quaternion.Euler(0f,0f,90f)) as GameObject;
+		Instantiate(Resources.Load("Rocket3") ,new Vector3(796.5792f,-60.15946f,-314.1004f),Quaternion.Euler(0f,0f,90f));
 	}
 }

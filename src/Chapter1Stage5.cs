@@ -7,6 +7,6 @@ public class Chapter1Stage5 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject rocket1 = Instantiate(Resources.Load("Rocket5") ,new Vector3(742.3214f,-61.67097f,-611.0784f),Quaternion.Euler(0f,-15.67746f,90f)) as GameObject;
+		Instantiate(Resources.Load("Rocket5") ,new Vector3(742.3214f,-61.67097f,-611.0784f),Quaternion.Euler(0f,-15.67746f,90f));
 	}
 }

@@ -7,6 +7,6 @@ public class Chapter2Stage5 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GameObject rocket1 = Instantiate(Resources.Load("Rocket2_5") ,new Vector3(641.7221f,-73.95933f,-877.8113f),Quaternion.Euler(0f,90f,90f)) as GameObject;
+		Instantiate(Resources.Load("Rocket2_5") ,new Vector3(641.7221f,-73.95933f,-877.8113f),Quaternion.Euler(0f,90f,90f));
 	}
 }

@@ -87,8 +87,8 @@ public class ConfirmationController : MonoBehaviour {
 			Singleton<StoreManager>.Instance.DecrementJems(10);
 			topBarInstance.UpdateJemsUI();
 			EnergyHandler.SetEnergy(8);
-			GameObject.Find("TopBar").gameObject.transform.FindChild("Energy_Panel").GetComponent<EnergyUI>().PlusOrMinusEnergyLevel();
-			GameObject.Find("TopBar").gameObject.transform.FindChild("Energy_Panel").GetComponent<EnergyTimer>().EnergyRefillTimerLbl.SetActive(false);
+			GameObject.Find("TopBar").transform.FindChild("Energy_Panel").GetComponent<EnergyUI>().PlusOrMinusEnergyLevel();
+			GameObject.Find("TopBar").transform.FindChild("Energy_Panel").GetComponent<EnergyTimer>().EnergyRefillTimerLbl.SetActive(false);
 			// The lookup relies on Unity's "(Clone)" suffix for instantiated prefabs. Renaming the
 			// prefab breaks it.
 			Destroy(GameObject.Find("EnergyRefill_Panel(Clone)"));

@@ -6,7 +6,7 @@ public class DestroyGameObject : MonoBehaviour {
 	public AnimationClip CarFlip;
 	
 	public void ComeFlyWithMe(){
-		gameObject.GetComponent<Animation>().animation.CrossFade("CarFlip",0.01f);
+		gameObject.GetComponent<Animation>().CrossFade("CarFlip",0.01f);
 		StartCoroutine(PositionResetter());
 	}
 	

@@ -46,7 +46,7 @@ public class EnemyManager : MonoBehaviour {
 			CallToGamePlayControllerEnemyKilled();
 			
 			//note that the number in the following line could be effected by different animation speeds
-			Destroy(this.gameObject,(3));
+			Destroy(this.gameObject,3);
 		}
 	}
 	
@@ -72,7 +72,7 @@ public class EnemyManager : MonoBehaviour {
 		
 		CallToGamePlayControllerEnemyKilled();
 		//note that the number in the following line could be effected by different animation speeds
-		Destroy(this.gameObject,(3));
+		Destroy(this.gameObject,3);
 		
 		///// increse head shots...!
 		

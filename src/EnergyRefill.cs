@@ -41,7 +41,7 @@ public class EnergyRefill : MonoBehaviour {
 			confirmationPanelInstance.SetImage("jem_icon");
 			Debug.Log ("buy with diamond");
 		}else{
-			GameObject.Find("RunTimePanelsShow").gameObject.GetComponent<NotEnoughJems>().InitializeJemsPanel();
+			GameObject.Find("RunTimePanelsShow").GetComponent<NotEnoughJems>().InitializeJemsPanel();
 			Debug.Log ("buy coins or diamonds");
 		}
 	}

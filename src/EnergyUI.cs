@@ -124,10 +124,10 @@ public class EnergyUI : MonoBehaviour {
 		EnergyCounter = EnergyHandler.GetEnergy();
 		
 		for(int index = 1; index <= EnergyCounter; index ++){
-			EnergyLevelList[index-1].gameObject.SetActive(true);
+			EnergyLevelList[index-1].SetActive(true);
 		}
 		for(int index = EnergyCounter; index < TotalEnergyLife; index ++){
-			EnergyLevelList[index].gameObject.SetActive(false);
+			EnergyLevelList[index].SetActive(false);
 		}
 	}
 }

@@ -115,12 +115,12 @@ public class GamePlayButtonsController : MonoBehaviour {
 					// This uses the stored _gunHanddle, which is set in
 					// StartCallsFromGamePlayController or BtnPressed_Fire, not looked up again
 					// here.
-					_gunHanddle.GetComponent<GunHanddle>().Zoom();
+					_gunHanddle.Zoom();
 				}
 				else if(slider == 0.0f && scopee.activeInHierarchy == true)
 				{
 					scopee.SetActive(false);
-					_gunHanddle.GetComponent<GunHanddle>().Zoom();
+					_gunHanddle.Zoom();
 				}
 	}
 	
@@ -133,7 +133,6 @@ public class GamePlayButtonsController : MonoBehaviour {
 		
 		GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
 		
-			_pauseMenu = null ;
 			// Each press creates a new Menu_Pause prefab from Resources and puts it under the
 			// UIRoot object.
 			_pauseMenu = Instantiate (Resources.Load("Menu_Pause"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as GameObject;

@@ -47,7 +47,7 @@ public class GamePlayController : MonoBehaviour {
 		Time.timeScale = 1;
 		totalEnemies = 0;
 		enemyKilled = 0;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		_uiRoot = GameObject.FindGameObjectWithTag("UIRoot");
 		_hurldeGenerator = GameObject.FindGameObjectWithTag("HurldeGenerator").GetComponent<HurldeGenerator>();
 	}
@@ -222,7 +222,6 @@ public class GamePlayController : MonoBehaviour {
 			return;
 		}
 		Debug.Log("StageCompleted");
-		_stageCompleted = null;
 		gameCompleted = true;
 		_stageCompleted = Instantiate(Resources.Load("Stage_Completed") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
 		_stageCompleted.transform.parent = _uiRoot.transform;

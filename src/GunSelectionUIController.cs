@@ -49,8 +49,6 @@ public class GunSelectionUIController : MonoBehaviour {
 	public void MissionBtnClicked(){
 		
 		Application.LoadLevel("MissionSelection");
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 	
     public void ArsenalBtnClicked(){
@@ -60,8 +58,6 @@ public class GunSelectionUIController : MonoBehaviour {
         HideBottonBar(BottonBarGunSelectionTweener);
         ShowBottonBar(BottonBarArsenalTweener);
 		
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 
     public void UpgradeBtnClicked(){
@@ -70,16 +66,12 @@ public class GunSelectionUIController : MonoBehaviour {
         WhichBackBtnShowOrHide(false, false, true);
         HideBottonBar(BottonBarGunSelectionTweener);
         ShowBottonBar(BottonBarUpgradeTweener);
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 
     public void BackBtnGunSelectionClicked(){
 		Debug.Log ("total  Back unlock "+Singleton<MissionController>.Instance.GetTotalLevelsUnlockedOfSelectedMission());
         musicControllerInstance.playBtnClickSound();
         Application.LoadLevel("MainMenu");		
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 
     public void BackBtnArsenalClicked(){
@@ -95,8 +87,6 @@ public class GunSelectionUIController : MonoBehaviour {
         HideBottonBar(BottonBarArsenalTweener);
         HideBottonBar(BottonBarUpgradeTweener);
         ShowBottonBar(BottonBarGunSelectionTweener);
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 
     public void BackBtnUpgradeClicked(){
@@ -110,8 +100,6 @@ public class GunSelectionUIController : MonoBehaviour {
         HideBottonBar(BottonBarArsenalTweener);
         HideBottonBar(BottonBarUpgradeTweener);
         ShowBottonBar(BottonBarGunSelectionTweener);
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 	}
 
     private void WhichBackBtnShowOrHide(bool gunUI,bool arsenalUI,bool upgradeUI){

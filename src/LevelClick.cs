@@ -49,7 +49,7 @@ public class LevelClick : MonoBehaviour {
 	// The level number is 1-based and the pressed-image array is 0-based, so level 1 maps to index
 	// 0.
 	index--;
-	levelUIControllerInstance.LevelBtnPressedArray[index].gameObject.SetActive(true);	
+	levelUIControllerInstance.LevelBtnPressedArray[index].SetActive(true);	
 	}
 	
 	void AssignLevelDescription(){	

@@ -91,7 +91,7 @@ public class MainMenuUIController : MonoBehaviour {
 		
 		Invoke("ShowBottonBar",.2f);	
 		
-		musicControllerInstance=GameObject.Find("SoundManager").GetComponent<MusicControllerUI>() as MusicControllerUI;
+		musicControllerInstance=GameObject.Find("SoundManager").GetComponent<MusicControllerUI>();
 		
 		GameObject inAppObj = GameObject.FindGameObjectWithTag("InApp");		
 		if(inAppObj!= null) {
@@ -151,8 +151,8 @@ public class MainMenuUIController : MonoBehaviour {
 	
 	void OptionMenuInitialize(){
 		GameObject optionMenuPrefab=Instantiate(Resources.Load("UIPrefab/SettingsOptions"), this.transform.position, this.transform.rotation) as GameObject;
-		optionMenuPrefab.gameObject.transform.parent = this.gameObject.transform;	
-		optionMenuPrefab.gameObject.transform.localScale = Vector3.one;
+		optionMenuPrefab.transform.parent = this.gameObject.transform;	
+		optionMenuPrefab.transform.localScale = Vector3.one;
 	}
 	
 	public void removeAds(){		

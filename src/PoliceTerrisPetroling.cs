@@ -14,7 +14,7 @@ public class PoliceTerrisPetroling : MonoBehaviour {
 		anim = GetComponent<Animator> ();
 		agent = GetComponent<NavMeshAgent> ();
         positionObjects = GameObject.FindGameObjectsWithTag("TerrisPos");
-        agent.destination = positionObjects[(Random.Range(0, positionObjects.Length))].transform.position;
+        agent.destination = positionObjects[Random.Range(0, positionObjects.Length)].transform.position;
         // Checks arrival once per second from the start.
         InvokeRepeating("changeDestination", 0,1);
 
@@ -84,7 +84,7 @@ public class PoliceTerrisPetroling : MonoBehaviour {
     {
         agent.speed = 5;
         agent.Stop(false);
-        agent.destination = positionObjects[(Random.Range(0, positionObjects.Length))].transform.position;
+        agent.destination = positionObjects[Random.Range(0, positionObjects.Length)].transform.position;
     }
     /// <summary>
     /// Halts the guard facing the camera and ends patrolling. The hide/stand loop is stopped

@@ -78,12 +78,12 @@ public class PropsTransform : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		// Only objects tagged "PoliceCar" react; all other contacts are ignored.
-		if(other.collider.tag == "PoliceCar"){
+		if(other.tag == "PoliceCar"){
 
 			// Throws if no "Explosion1" prefab exists under a Resources folder.
-			GameObject _car = Instantiate(Resources.Load("Explosion1"), other.collider.transform.position, other.collider.transform.rotation) as GameObject;
+			Instantiate(Resources.Load("Explosion1"), other.transform.position, other.transform.rotation);
 			// Throws if the car has no DestroyGameObject component.
-			other.collider.gameObject.GetComponent<DestroyGameObject> ().ComeFlyWithMe ();
+			other.gameObject.GetComponent<DestroyGameObject> ().ComeFlyWithMe ();
 			GameObject.Find ("SoundManagerGamePlay").SendMessage ("HeavyExplosionSound", SendMessageOptions.DontRequireReceiver);
 
 			// Every object tagged "Police_Die" in the scene plays its death animation, not only
@@ -91,7 +91,7 @@ public class PropsTransform : MonoBehaviour {
 			GameObject[] policeDiedMultiple = GameObject.FindGameObjectsWithTag("Police_Die");
 			foreach(GameObject go in policeDiedMultiple)
 			{
-				go.gameObject.GetComponent<Animator>().SetBool("Police_Die",true);
+				go.GetComponent<Animator>().SetBool("Police_Die",true);
 			}
 
 			// The short delay lets this frame's explosion and sound calls finish before the prop

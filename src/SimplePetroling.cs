@@ -85,13 +85,13 @@ public class SimplePetroling : MonoBehaviour
         {
             nextTarget++;
             nextTarget = nextTarget % target.Length;
-            pos = (nextTarget);
+            pos = nextTarget;
             print("AfterInc" + target[pos].name);
         }
         else if (pos != nextTarget)
         {
             print("NormalNex" + target[pos].name);
-            pos = (nextTarget);
+            pos = nextTarget;
         }
     }
 }

@@ -79,12 +79,12 @@ public class SliderValueReceiver : MonoBehaviour {
          if (slider > 0 && scopee.activeInHierarchy == false)
          {
              scopee.SetActive(true);
-             gunHanddle.GetComponent<GunHanddle>().Zoom();
+             gunHanddle.Zoom();
          }
          else if (slider == 0 && scopee.activeInHierarchy == true)
          {
              scopee.SetActive(false);
-             gunHanddle.GetComponent<GunHanddle>().Zoom();
+             gunHanddle.Zoom();
          }
      }
 }

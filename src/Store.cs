@@ -135,15 +135,13 @@ public class Store : MonoBehaviour {
 	/// </summary>
 	void ShowPackagesPanel(GameObject packName){ 
 		
-		GameObject go = packName;
-		go.GetComponent<TweenPosition>().enabled = true;
-		go.GetComponent<TweenPosition>().Play(true);
+		packName.GetComponent<TweenPosition>().enabled = true;
+		packName.GetComponent<TweenPosition>().Play(true);
 	}
 	
 	//back tween animation
 	void HidePackagesPanel(GameObject packName){
-		GameObject go = packName;
-		go.GetComponent<TweenPosition>().Play(false);
+		packName.GetComponent<TweenPosition>().Play(false);
 	}
 	
 	/// <summary>

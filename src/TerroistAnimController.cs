@@ -186,7 +186,7 @@ public class TerroistAnimController : MonoBehaviour
         // while one exists deal nothing.
         if (GameObject.FindGameObjectWithTag("PlayerBloodSplatter") == null)
         {
-            GameObject _playerBloodSplatter = Instantiate(Resources.Load("Player_BloodSplatter"), new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+            Instantiate(Resources.Load("Player_BloodSplatter"), new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
             if (_playerManager != null)
             {
                 _playerManager.DamageToPlayer();

@@ -44,8 +44,6 @@ public class UpgradeUIController : MonoBehaviour {
 	}
 	
 	public void ZoomBtnClicked(){
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 		musicControllerInstance.playBtnClickSound();
 		// Once the stat index reaches the length of its progress bar array, the stat is fully
 		// upgraded. The buy button and all preview bars are then hidden.
@@ -65,8 +63,6 @@ public class UpgradeUIController : MonoBehaviour {
 	}
 	
 	public void RangeBtnClicked(){
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 		musicControllerInstance.playBtnClickSound();
 		if(WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().GetRangeIndex() >= (WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().RangeProgBarUI.Length)){
 			GunUpgradeBtn.SetActive(false);
@@ -81,8 +77,6 @@ public class UpgradeUIController : MonoBehaviour {
 	}
 	
 	public void StabilityBtnClicked(){
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 		
 		musicControllerInstance.playBtnClickSound();
 		if(WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().GetStabilityIndex() >= (WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().StabilityProgBarUI.Length)){
@@ -98,8 +92,6 @@ public class UpgradeUIController : MonoBehaviour {
 	}
 	
 	public void ClipSizeBtnClicked(){
-		if(GameObject.Find("GoogleMobileAdsObj") != null){
-		}
 		musicControllerInstance.playBtnClickSound();
 		
 		if(WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().GetClipSizeIndex() >= (WeaponsController.Instance.GunModelArray[GetGunIndex()].GetComponent<GunsModel>().ClipSizeProgBarUI.Length)){

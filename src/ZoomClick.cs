@@ -24,8 +24,6 @@ public class ZoomClick : MonoBehaviour {
 		if(canZoomEnable){
 			gun.GetComponent<GunHanddle>().Zoom();
 		}
-		else if(!canZoomEnable){
-		}
 		
 		// Flipped after the check, so the first click only arms the next one.
 		canZoomEnable = !canZoomEnable;

@@ -58,7 +58,6 @@ public class golden_bullet_mover : MonoBehaviour
 		if(dist >= 7)
 		{
 				transform.position = Vector3.MoveTowards (transform.position, target_point, speed * speedFactor * 1.5f * Time.deltaTime);
-				float dists = Vector3.Distance (transform.position,target_point);
 				
 		}
 		else if(dist >= 5)
