@@ -135,11 +135,11 @@ public class GamePlayButtonsController : MonoBehaviour {
 		
 			// Each press creates a new Menu_Pause prefab from Resources and puts it under the
 			// UIRoot object.
-			_pauseMenu = Instantiate (Resources.Load("Menu_Pause"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as GameObject;
+			_pauseMenu = Instantiate (Resources.Load("Menu_Pause"), Vector3.zero, Quaternion.identity) as GameObject;
 			
 			_pauseMenu.transform.parent = GameObject.FindGameObjectWithTag("UIRoot").transform;
-			_pauseMenu.transform.localPosition = new Vector3(0,0,0);
-			_pauseMenu.transform.localScale = new Vector3(1,1,1);
+			_pauseMenu.transform.localPosition = Vector3.zero;
+			_pauseMenu.transform.localScale = Vector3.one;
 		
 		// A time scale of 0 freezes time-based movement and WaitForSeconds coroutines until
 		// something sets it back to 1.

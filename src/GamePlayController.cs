@@ -157,9 +157,9 @@ public class GamePlayController : MonoBehaviour {
 		// Reparenting keeps world values, so local position, rotation and scale are reset to sit
 		// at the UI root origin at unit scale.
 		_missionStatementDisplayer.transform.parent = _uiRoot.transform;
-		_missionStatementDisplayer.transform.localPosition = new Vector3(0f,0f,0f);
-		_missionStatementDisplayer.transform.localRotation = Quaternion.Euler(0f,0f,0f);
-		_missionStatementDisplayer.transform.localScale = new Vector3(1f,1f,1f);
+		_missionStatementDisplayer.transform.localPosition = Vector3.zero;
+		_missionStatementDisplayer.transform.localRotation = Quaternion.identity;
+		_missionStatementDisplayer.transform.localScale = Vector3.one;
 		
 		_displayCurrentLevelTasks = _missionStatementDisplayer.GetComponent<DisplayCurrentLevelTasks>();
 		_displayCurrentLevelTasks.ShowMissionStatement(_chapterNumber,_wayPoint);
@@ -178,17 +178,17 @@ public class GamePlayController : MonoBehaviour {
 		
 		Destroy(_missionStatementDisplayer);
 		
-		 enemies = Instantiate(Resources.Load("Enemies/Chapter_"+_chapterNumber+"_Enemy_"+_wayPoint) ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
-		_player = Instantiate(Resources.Load("PlayerController") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
+		 enemies = Instantiate(Resources.Load("Enemies/Chapter_"+_chapterNumber+"_Enemy_"+_wayPoint) ,Vector3.zero,Quaternion.identity) as GameObject;
+		_player = Instantiate(Resources.Load("PlayerController") ,Vector3.zero,Quaternion.identity) as GameObject;
 		_setPlayerPositionAndRange = _player.GetComponent<SetPlayerPositionAndRange>();
 		_setPlayerPositionAndRange.SetPositionAndRange(_chapterNumber,_wayPoint);
 		
-		btns_GamePlay = Instantiate(Resources.Load("Btns_GamePlay") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
+		btns_GamePlay = Instantiate(Resources.Load("Btns_GamePlay") ,Vector3.zero,Quaternion.identity) as GameObject;
 		
 		if(btns_GamePlay != null){
 			btns_GamePlay.transform.parent = _uiRoot.transform;
-			btns_GamePlay.transform.localPosition = new Vector3(0f,0f,0f);
-			btns_GamePlay.transform.localScale = new Vector3(1f,1f,1f);
+			btns_GamePlay.transform.localPosition = Vector3.zero;
+			btns_GamePlay.transform.localScale = Vector3.one;
 		}
 		
 		// Reads the same table entry as totalEnemies, so the buttons and the kill target always
@@ -223,10 +223,10 @@ public class GamePlayController : MonoBehaviour {
 		}
 		Debug.Log("StageCompleted");
 		gameCompleted = true;
-		_stageCompleted = Instantiate(Resources.Load("Stage_Completed") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
+		_stageCompleted = Instantiate(Resources.Load("Stage_Completed") ,Vector3.zero,Quaternion.identity) as GameObject;
 		_stageCompleted.transform.parent = _uiRoot.transform;
-		_stageCompleted.transform.localPosition = new Vector3(0f,0f,0f);
-		_stageCompleted.transform.localScale = new Vector3(1f,1f,1f);	
+		_stageCompleted.transform.localPosition = Vector3.zero;
+		_stageCompleted.transform.localScale = Vector3.one;	
 		
 		Singleton<MissionController>.Instance.UnLockedNextLevel();
 		// Advanced here so "Next" loads the following stage; Retry on the completion screen
@@ -241,10 +241,10 @@ public class GamePlayController : MonoBehaviour {
 	/// </summary>
 	public void GameOver(){
 		
-		bloodMirrorSplatter = Instantiate(Resources.Load("GameOver_MirrorSplatter"), new Vector3(0f,0f,0f), Quaternion.Euler(0f,0f,0f)) as GameObject;
+		bloodMirrorSplatter = Instantiate(Resources.Load("GameOver_MirrorSplatter"), Vector3.zero, Quaternion.identity) as GameObject;
 		bloodMirrorSplatter.transform.parent = _uiRoot.transform;
 		bloodMirrorSplatter.transform.localPosition = new Vector3(1f, 1f, 1f);
-		bloodMirrorSplatter.transform.localScale = new Vector3(1f, 1f, 1f);
+		bloodMirrorSplatter.transform.localScale = Vector3.one;
 		
 		_player.GetComponent<FPSController>().gameOver = true;
 		
@@ -268,10 +268,10 @@ public class GamePlayController : MonoBehaviour {
 	
 	private void CallToGameOver(){
 		CancelInvoke("CallToGameOver");
-		GameObject obj = Instantiate(Resources.Load("GameOver") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
+		GameObject obj = Instantiate(Resources.Load("GameOver") ,Vector3.zero,Quaternion.identity) as GameObject;
 		obj.transform.parent = _uiRoot.transform;
-		obj.transform.localPosition = new Vector3(0f,0f,0f);
-		obj.transform.localScale = new Vector3(1f,1f,1f);
+		obj.transform.localPosition = Vector3.zero;
+		obj.transform.localScale = Vector3.one;
 	}
 	
 	public void RestartGame(){

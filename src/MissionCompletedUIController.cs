@@ -102,10 +102,10 @@ public class MissionCompletedUIController : MonoBehaviour {
 			pauseButton.SetActive(false);
 		}
 		
-		_fadeIn = Instantiate(Resources.Load("Fade_In_Complete") ,new Vector3(0f,0f,0f),Quaternion.Euler(0f,0f,0f)) as GameObject;
+		_fadeIn = Instantiate(Resources.Load("Fade_In_Complete") ,Vector3.zero,Quaternion.identity) as GameObject;
 		_fadeIn.transform.parent = GameObject.FindGameObjectWithTag("UIRoot").transform;
-		_fadeIn.transform.localPosition = new Vector3(0f,0f,0f);
-		_fadeIn.transform.localScale = new Vector3(1f,1f,1f);
+		_fadeIn.transform.localPosition = Vector3.zero;
+		_fadeIn.transform.localScale = Vector3.one;
 	}
 	
 	/// <summary>

@@ -14,7 +14,8 @@ public class PauseMenuController : MonoBehaviour {
 	/// Both labels are assigned in the Inspector; ShowMissionStatement writes to them directly, so
 	/// an unassigned label throws on wake.
 	/// </summary>
-	public UILabel _label_heading;		public UILabel _label_description;
+	public UILabel _label_heading;
+	public UILabel _label_description;
 
 	/// <summary>
 	/// Taken from MissionController's selectedMission, so it holds the chapter number, not the
@@ -25,7 +26,8 @@ public class PauseMenuController : MonoBehaviour {
 	/// Taken from MissionController's selectedLevel and used as the mission index inside the
 	/// chapter.
 	/// </summary>
-	private int _missionNumber;	public GameObject loadingScreen;
+	private int _missionNumber;
+	public GameObject loadingScreen;
 	//CHAPTER 1
 	private string heading_chapter_1_mission_1 = "Cornered";
 	private string heading_chapter_1_mission_2 = "Bridge Engagement";
@@ -472,12 +474,13 @@ public class PauseMenuController : MonoBehaviour {
 
 		// Throws if the Fade_In_Complete prefab is missing from Resources, because the cast result
 		// is null.
-		_fadeIn = Instantiate(Resources.Load("Fade_In_Complete"), new Vector3(0,0,0) , Quaternion.Euler(0,0,0)) as GameObject;
+		_fadeIn = Instantiate(Resources.Load("Fade_In_Complete"), Vector3.zero , Quaternion.identity) as GameObject;
 		// Parented under the UI root so NGUI draws the fade with the rest of the interface.
 		_fadeIn.transform.parent = GameObject.FindGameObjectWithTag("UIRoot").transform;
 		// Reset after parenting so the fade sits at the root's origin at scale 1 and is not offset
 		// by the world-space spawn point.
-		_fadeIn.transform.localPosition = new Vector3(0,0,0); _fadeIn.transform.localScale = new Vector3(1,1,1);
+		_fadeIn.transform.localPosition = Vector3.zero;
+		_fadeIn.transform.localScale = Vector3.one;
 	}
 	
 	/// <summary>

@@ -20,10 +20,11 @@ public class PlayerManager : MonoBehaviour {
 	{
 		_uiRoot = GameObject.FindGameObjectWithTag("UIRoot");
 
-		playerHealthBar = Instantiate(Resources.Load("PlayerHealthBar"), new Vector3(0,0,0) , Quaternion.Euler(0,0,0)) as GameObject;
+		playerHealthBar = Instantiate(Resources.Load("PlayerHealthBar"), Vector3.zero , Quaternion.identity) as GameObject;
 		playerHealthBar.transform.parent = _uiRoot.transform;
 		// Local offset (30, 205) under the UI root places the bar; scale is reset after parenting.
-		playerHealthBar.transform.localPosition = new Vector3(30,205,0); playerHealthBar.transform.localScale = new Vector3(1,1,1);
+		playerHealthBar.transform.localPosition = new Vector3(30,205,0);
+		playerHealthBar.transform.localScale = Vector3.one;
 		
 		_gamePlayController = GameObject.FindGameObjectWithTag("GamePlayController").GetComponent<GamePlayController>();
 	}

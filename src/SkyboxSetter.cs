@@ -16,13 +16,13 @@ public class SkyboxSetter : MonoBehaviour {
 		{
 			// Each call makes a new material copy, so repeated calls leave earlier copies in
 			// memory.
-			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox1"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as Material;
+			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox1"), Vector3.zero, Quaternion.identity) as Material;
 			RenderSettings.skybox = _skyBox;
 			RenderSettings.fog = false;
 		}
 		else if(chapter == 2 || chapter == 3)
 		{
-			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox2"), new Vector3(0,0,0), Quaternion.Euler(0,0,0)) as Material;
+			this._skyBox  = Instantiate(Resources.Load("SkyBoxes/SkyBox2"), Vector3.zero, Quaternion.identity) as Material;
 			RenderSettings.skybox = _skyBox;
 			RenderSettings.fog = false;
 		}

@@ -186,7 +186,7 @@ public class TerroistAnimController : MonoBehaviour
         // while one exists deal nothing.
         if (GameObject.FindGameObjectWithTag("PlayerBloodSplatter") == null)
         {
-            Instantiate(Resources.Load("Player_BloodSplatter"), new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
+            Instantiate(Resources.Load("Player_BloodSplatter"), Vector3.zero, Quaternion.identity);
             if (_playerManager != null)
             {
                 _playerManager.DamageToPlayer();
