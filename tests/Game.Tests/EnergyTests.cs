@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J12 energy: pips, countdown, refill panel.
+/// Energy: pips, countdown, refill panel.
 /// </summary>
 public class EnergyTests : HostTest {
 

@@ -2,12 +2,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J13-J17: the stage's start and briefing, play, aim and zoom, shooting and the enemies' fire.
+/// The stage's start and briefing, play, aim and zoom, shooting and the enemies' fire.
 /// </summary>
 public class GamePlayTests : GamePlayScene {
 
 	[Fact]
-	public void J13_StageStartsWithIntroThenBriefing() {
+	public void StageStartsWithIntroThenBriefing() {
 		LoadGamePlay();
 		Assert.Equal("SkyBox1(Clone)", RenderSettings.skybox.name);
 		Assert.False(RenderSettings.fog);
@@ -31,7 +31,7 @@ public class GamePlayTests : GamePlayScene {
 	}
 
 	[Fact]
-	public void J14_PlayPlacesPlayerStartsEnemiesAndShowsHud() {
+	public void PlayPlacesPlayerStartsEnemiesAndShowsHud() {
 		LoadGamePlay();
 		UnityHost.Run(2.3f);
 		DisplayCurrentLevelTasks d = GameObject.Find("DisplayCurrentLevelTasks(Clone)").GetComponent<DisplayCurrentLevelTasks>();
@@ -61,7 +61,7 @@ public class GamePlayTests : GamePlayScene {
 	}
 
 	[Fact]
-	public void J15_SliderZoomsByTheGunAndDragTurnsInsideTheAimWindow() {
+	public void SliderZoomsByTheGunAndDragTurnsInsideTheAimWindow() {
 		GiveGun(62, 38);
 		StartPlay();
 		GunHanddle gun = player.GetComponent<GunHanddle>();
@@ -127,7 +127,7 @@ public class GamePlayTests : GamePlayScene {
 	}
 
 	[Fact]
-	public void J16_ShotsKillEnemiesAndTheLastFliesTheGoldenBullet() {
+	public void ShotsKillEnemiesAndTheLastFliesTheGoldenBullet() {
 		GiveGun(31, 76);
 		StartPlay();
 		Assert.True(buttons.bullet_gui[2].activeSelf);
@@ -187,7 +187,7 @@ public class GamePlayTests : GamePlayScene {
 	}
 
 	[Fact]
-	public void J16_CivilianHitFailsTheMissionAndBloodFollowsTheSetting() {
+	public void CivilianHitFailsTheMissionAndBloodFollowsTheSetting() {
 		Constants.setBlood();
 		StartPlay();
 		Aim("Civilian", "Body");
@@ -201,7 +201,7 @@ public class GamePlayTests : GamePlayScene {
 	}
 
 	[Fact]
-	public void J17_EnemyFireHurtsAndShakesThePlayer() {
+	public void EnemyFireHurtsAndShakesThePlayer() {
 		StartPlay();
 		// One enemy is left, so no other shot lands in the frame of its damage.
 		foreach (string name in new[] { "Enemy1", "Enemy2", "Enemy3" }) Object.Destroy(GameObject.Find(name));

@@ -41,7 +41,7 @@ static class MenuParts {
 }
 
 /// <summary>
-/// J7 gun selection screen, J8 arsenal browse and buy, J9 gun upgrade.
+/// Gun selection screen, arsenal browse and buy, gun upgrade.
 /// </summary>
 public class GunSelectionTests : HostTest {
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J23 image effects: each camera frame passes through the effect's material with its parameters.
+/// Image effects: each camera frame passes through the effect's material with its parameters.
 /// </summary>
 public class ImageEffectTests : HostTest {
 

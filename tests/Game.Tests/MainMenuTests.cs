@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J1 main menu, J2 settings, J3 quit dialog and links, J24 progress rules.
+/// Main menu, settings, quit dialog and links, progress rules.
 /// </summary>
 public class MainMenuTests : HostTest {
 

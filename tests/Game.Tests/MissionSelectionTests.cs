@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J10 city selection, J11 level selection.
+/// City selection, level selection.
 /// </summary>
 public class MissionSelectionTests : HostTest {
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J4 remove ads. Billing answers unpaid unless the test sets it to pay.
+/// Remove ads. Billing answers unpaid unless the test sets it to pay.
 /// </summary>
 public class RemoveAdsTests : HostTest {
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J21 scenery and AI, J22 sounds, each on a small scene of its own.
+/// Scenery and AI, sounds, each on a small scene of its own.
 /// </summary>
 public class SceneryTests : HostTest {
 
@@ -38,7 +38,7 @@ public class SceneryTests : HostTest {
 	}
 
 	[Fact]
-	public void J21_PatrolsWalkWaitHideAndFire() {
+	public void PatrolsWalkWaitHideAndFire() {
 		PoliceTerrisPetroling police = null;
 		SimplePetroling guard = null;
 		XAdvanceChaseandFire chaser = null;
@@ -103,7 +103,7 @@ public class SceneryTests : HostTest {
 	}
 
 	[Fact]
-	public void J21_PropsMoveAndBlowUpPoliceCarsThenUsedItemsGo() {
+	public void PropsMoveAndBlowUpPoliceCarsThenUsedItemsGo() {
 		UnityHost.Prefab("Explosion1");
 		SoundManagerGamePlay sm = null;
 		GameObject car = null, officer = null;
@@ -158,7 +158,7 @@ public class SceneryTests : HostTest {
 	}
 
 	[Fact]
-	public void J21_FlashesBlink() {
+	public void FlashesBlink() {
 		Random.seed = 7;
 		int blinks = Random.Range(2, 7);
 		Random.seed = 7;
@@ -204,7 +204,7 @@ public class SceneryTests : HostTest {
 	}
 
 	[Fact]
-	public void J21_RocketsCamerasTiltSkyAndHurdlesArePlaced() {
+	public void RocketsCamerasTiltSkyAndHurdlesArePlaced() {
 		System.Type[] stages = { typeof(Chapter1Stage1), typeof(Chapter1Stage3), typeof(Chapter1Stage4), typeof(Chapter1Stage5),
 			typeof(Chapter1Stage6), typeof(Chapter1Stage13), typeof(Chapter1Stage14), typeof(Chapter1Stage15),
 			typeof(Chapter2Stage2), typeof(Chapter2Stage3), typeof(Chapter2Stage4), typeof(Chapter2Stage5) };
@@ -254,7 +254,7 @@ public class SceneryTests : HostTest {
 	[Theory]
 	[InlineData(true, false)]
 	[InlineData(false, true)]
-	public void J22_MusicFollowsItsSettingAndEffectsPlayOnlyWithAudioOn(bool audioOn, bool musicOn) {
+	public void MusicFollowsItsSettingAndEffectsPlayOnlyWithAudioOn(bool audioOn, bool musicOn) {
 		if (!audioOn) Constants.setAudio();
 		if (!musicOn) Constants.setMusic();
 		SoundManagerGamePlay sm = null;

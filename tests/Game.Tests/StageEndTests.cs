@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J18-J20: the stage-complete, game-over and pause screens and where their buttons lead.
+/// The stage-complete, game-over and pause screens and where their buttons lead.
 /// </summary>
 public class StageEndTests : GamePlayScene {
 
@@ -59,7 +59,7 @@ public class StageEndTests : GamePlayScene {
 	[InlineData("Retry", 1, "GamePlay", 1)]
 	[InlineData("Quit", 1, "MainMenu", 2)]
 	[InlineData("Next", 15, "MissionSelection", 16)]
-	public void J18_StageCompletePaysTheRewardAndRoutes(string button, int level, string loads, int selected) {
+	public void StageCompletePaysTheRewardAndRoutes(string button, int level, string loads, int selected) {
 		PlayerPrefs.SetInt("unlockedLevelsOfMission1", level);
 		Play(level);
 		foreach (GameObject e in GameObject.FindGameObjectsWithTag("Enemies"))
@@ -90,7 +90,7 @@ public class StageEndTests : GamePlayScene {
 	[InlineData("Retry", "GamePlay")]
 	[InlineData("NextStage", "GamePlay")]
 	[InlineData("Resume", "")]
-	public void J19_GameOverFreezesThePlayerThenShowsFailure(string button, string loads) {
+	public void GameOverFreezesThePlayerThenShowsFailure(string button, string loads) {
 		Play();
 		gamePlay.GameOver();
 		Assert.Same(uiRoot.transform, GameObject.Find("GameOver_MirrorSplatter(Clone)").transform.parent);
@@ -118,7 +118,7 @@ public class StageEndTests : GamePlayScene {
 	[InlineData("Retry", "GamePlay")]
 	[InlineData("Quit", "MainMenu")]
 	[InlineData("Restart", "GamePlay")]
-	public void J20_PauseFreezesTimeAndTheGun(string button, string loads) {
+	public void PauseFreezesTimeAndTheGun(string button, string loads) {
 		Play();
 		int shots = sound.audio.oneShotCount;
 		buttons.BtnPressed_Pause();

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J5 store, J6 not-enough coins and gems panels. Billing answers unpaid unless a test sets it to pay.
+/// Store, not-enough coins and gems panels. Billing answers unpaid unless a test sets it to pay.
 /// </summary>
 public class StoreTests : HostTest {
 
