@@ -12,12 +12,12 @@ public class DisplayCurrentLevelTasks : MonoBehaviour {
 	/********************* Checkpoints Mission Summary Variables ***********************/
 	
 	//Chapter 1 Mission Summary
-	private string heading_chapter_1_mission_1 = "Cornered";
 	/// <summary>
 	/// Titles, goals and descriptions are kept as separate fields per chapter and mission, and
 	/// ShowMissionStatement picks them by hand, so a new mission needs a field in each group and a
 	/// matching case below.
 	/// </summary>
+	private string heading_chapter_1_mission_1 = "Cornered";
 	private string heading_chapter_1_mission_2 = "Bridge Engagement";
 	private string heading_chapter_1_mission_3 = "Port to Port";
 	private string heading_chapter_1_mission_4 = "Clear Check";
@@ -37,11 +37,11 @@ public class DisplayCurrentLevelTasks : MonoBehaviour {
 	private string heading_chapter_2_mission_2 = "Window Shopping";
 	private string heading_chapter_2_mission_3 = "Moving Out";
 	private string heading_chapter_2_mission_4 = "Surveillance";
-	private string heading_chapter_2_mission_5 = "The Big Haul";
 	/// <summary>
 	/// Chapter 2 missions 5 to 15 share one title, goal and description, so editing one of them
 	/// does not change the others.
 	/// </summary>
+	private string heading_chapter_2_mission_5 = "The Big Haul";
 	private string heading_chapter_2_mission_6 = "The Big Haul";
 	private string heading_chapter_2_mission_7 = "The Big Haul";
 	private string heading_chapter_2_mission_8 = "The Big Haul";
@@ -54,11 +54,11 @@ public class DisplayCurrentLevelTasks : MonoBehaviour {
 	private string heading_chapter_2_mission_15 = "The Big Haul";
 	
 	//Chapter 3 Mission Summary
-	private string heading_chapter_3_mission_1 = string.Empty;
 	/// <summary>
 	/// Chapter 3 titles and descriptions are empty strings, so those briefings show only the goal
 	/// line.
 	/// </summary>
+	private string heading_chapter_3_mission_1 = string.Empty;
 	private string heading_chapter_3_mission_2 = string.Empty;
 	private string heading_chapter_3_mission_3 = string.Empty;
 	private string heading_chapter_3_mission_4 = string.Empty;
@@ -109,11 +109,11 @@ public class DisplayCurrentLevelTasks : MonoBehaviour {
 	private string tip_chapter_2_mission_15 = "Put a dent in the drug trade and eliminate the gangs";
 	
 	//Chapter 3 Mission Details
-	private string tip_chapter_3_mission_1 = "Neutralise 11 gang members";
 	/// <summary>
 	/// Every chapter 3 goal reads the same, and the enemy count in the text is fixed wording that
 	/// is not tied to any spawn or kill total.
 	/// </summary>
+	private string tip_chapter_3_mission_1 = "Neutralise 11 gang members";
 	private string tip_chapter_3_mission_2 = "Neutralise 11 gang members";
 	private string tip_chapter_3_mission_3 = "Neutralise 11 gang members";
 	private string tip_chapter_3_mission_4 = "Neutralise 11 gang members";
@@ -181,11 +181,11 @@ public class DisplayCurrentLevelTasks : MonoBehaviour {
 	private string description_chapter_3_mission_15 = string.Empty;
 	
 /*******************UI Labels holders***********************/
-	public UILabel _label_heading;
 	/// <summary>
 	/// These labels are assigned in the Inspector, and ShowMissionStatement writes to them without
 	/// a null check.
 	/// </summary>
+	public UILabel _label_heading;
 	public UILabel _label_tip;
 	public UILabel _label_description;
 	private int _chapterNumber;

@@ -1,12 +1,10 @@
 /// <summary>
-/// Touch position for the current event.
+/// Touch position for the current event. The values are explicit, so any code that stores
+/// these as ints or casts them relies on 0–8.
 /// </summary>
 
 public enum TouchPosition
 {
-	/// <summary>
-	/// The values are explicit, so any code that stores these as ints or casts them relies on 0–8.
-	/// </summary>
 	Top = 0,
 	Middle = 1,
 	Bottom = 2,

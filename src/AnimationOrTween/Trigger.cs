@@ -1,15 +1,12 @@
 namespace AnimationOrTween
 {
 	/// <summary>
-	/// Events that the tween listens to and registers as triggers.
+	/// Events that the tween listens to and registers as triggers. No explicit values: members are
+	/// numbered by order, so inserting one shifts every stored value after it.
 	/// </summary>
 
 	public enum Trigger
 	{
-		/// <summary>
-		/// No explicit values: members are numbered by order, so inserting one shifts every stored
-		/// value after it.
-		/// </summary>
 		OnClick,
 
 		OnHover,

@@ -1,8 +1,8 @@
 namespace GoogleMobileAds.Api {
+  /// <summary>
+  /// Numbered by order (Unknown = 0). Add new members at the end.
+  /// </summary>
   public enum Gender {
-    /// <summary>
-    /// Numbered by order (Unknown = 0). Add new members at the end.
-    /// </summary>
     Unknown,
     Male,
     Female,

@@ -1,11 +1,9 @@
 namespace GoogleMobileAds.Common {
   /// <summary>
   /// Google Mobile Ads listener interface for ad lifecycle notifications. 
+  /// One callback per ad event. The failure callback carries the error message.
   /// </summary>
   interface IAdListener {
-    /// <summary>
-    /// One callback per ad event. The failure callback carries the error message.
-    /// </summary>
     void FireAdLoaded();
 
     void FireAdFailedToLoad(string message);
