@@ -6,16 +6,16 @@ public class DestroyUsedItems : MonoBehaviour {
 	/// Removes leftover tagged props and dead police, then frees their assets.
 	/// </summary>
 	public void UnusedItemsdestroyer(){
-		GameObject[] obj = GameObject.FindGameObjectsWithTag("UnUsedItem");
+		GameObject[] unusedItems = GameObject.FindGameObjectsWithTag("UnUsedItem");
 
-		foreach(GameObject myObj in obj){
-			Destroy(myObj);
+		foreach(GameObject unusedItem in unusedItems){
+			Destroy(unusedItem);
 		}
 		
-		GameObject[] deadDude = GameObject.FindGameObjectsWithTag("Police_Die");
+		GameObject[] deadPolice = GameObject.FindGameObjectsWithTag("Police_Die");
 
-		foreach(GameObject Obj in deadDude){
-			Destroy(Obj);
+		foreach(GameObject deadPoliceman in deadPolice){
+			Destroy(deadPoliceman);
 		}
 		
 		Resources.UnloadUnusedAssets();

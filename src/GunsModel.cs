@@ -17,7 +17,7 @@ public class GunsModel : MonoBehaviour {
 	public int[] StabilityProgBarUI;
 	public int[] ClipSizeProgBarUI;
 	
-	///Sisplit Gun Stats Value
+	///Split Gun Stats Value
 		public int CoinRateOfGunBuy;
 		
 		public int DiamondRateOfGunBuy; 
